@@ -1,0 +1,61 @@
+using System;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+
+namespace sybevan.Forms
+{
+    public partial class frmSyTitle : sybevan.BaseForms.frmMasterDetail
+    {
+        private string cmod_id = string.Empty;
+        public frmSyTitle(string pmod_id)
+        {
+            InitializeComponent();
+            cmod_id = pmod_id;
+            // Replaces the designer's Both setting, so it must follow InitializeComponent.
+            this.splitContainer.PanelVisibility = SplitPanelVisibility.Panel1;
+        }
+
+        private void SyTitle_Load(object sender, EventArgs e)
+        {
+            this.listSyModuleTableAdapter.Fill(this.sybevanDataSet.ListSyModule);
+            // Modules load first so the lookup can show names; titles are limited to cmod_id.
+            this.SyTitleTableAdapter.Fill(this.sybevanDataSet.SyTitle, cmod_id);
+        }
+
+        protected override void MyUpdateParent() 
+        {
+            this.SyTitleTableAdapter.Update(this.sybevanDataSet.SyTitle);
+        }
+
+        private void simpleButtonMenu_Click(object sender, EventArgs e)
+        {
+            // Passes the current row's title; with no row, EditValue is null and ToString throws.
+            Form frm = new frmSyTitleMenu(cmod_id, use_idTextEdit.EditValue.ToString());
+            frm.ShowDialog();
+
+        }
+
+        private void SyTitleBindingSource_AddingNew(object sender, System.ComponentModel.AddingNewEventArgs e)
+        {
+
+        }
+
+        private void gridViewList_InitNewRow(object sender, DevExpress.XtraGrid.Views.Grid.InitNewRowEventArgs e)
+        {
+            // The module lookup is disabled, so new rows get this form's module here.
+            this.mod_idLookUpEdit.EditValue = cmod_id;
+        }
+
+        private void simpleButton2_Click(object sender, EventArgs e)
+        {
+            Form frm = new frmSyTitleReport(cmod_id, use_idTextEdit.EditValue.ToString());
+            frm.ShowDialog();
+        }
+
+        private void simpleButtonJurnal_Click(object sender, EventArgs e)
+        {
+            Form frm = new frmSyTitleJurnal(cmod_id, use_idTextEdit.EditValue.ToString());
+            frm.ShowDialog();
+        }
+    }
+}
