@@ -474,7 +474,7 @@ namespace sybevan
 			if (myReader.Read())
 			{
 				dPeriodCurrent = myReader.GetDateTime("period_current");
-				dPeriodEnd = myReader.GetDateTime("period_current");
+				dPeriodEnd = myReader.GetDateTime("period_end");
 
 				Dealer.Name = myReader["dealer_name"].ToString();
 				Dealer.Code = myReader["dealer_code"].ToString();

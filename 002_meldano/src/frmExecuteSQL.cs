@@ -35,7 +35,7 @@ namespace meldano
             
             String Ver = String.Empty;
             String Date = String.Empty;
-            _system.getIbsVer(Application.StartupPath + "\\meldano.exe", ref Ver, ref Date);
+            _system.getIbsVer(Application.StartupPath + "\\meldano.exe", out Ver, out Date);
             this.Text = "Execute Update DB Query - " + Ver;
         }
 

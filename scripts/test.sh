@@ -1,0 +1,17 @@
+#!/bin/bash
+# The one test command: builds, starts the database and the stand-ins, runs the xunit tests under Xvfb.
+ROOT="$(cd "$(dirname "$0")/.." && pwd)"
+source "$ROOT/scripts/prepare.sh" || exit 1
+RUNNER="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472"
+cp -f "$RUNNER"/* "$BIN/"
+cd "$BIN"
+xvfb-run -a mono xunit.console.exe Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$ROOT/.db/test.log"
+line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$ROOT/.db/test.log" | tail -1)
+total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
+errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
+failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')
+skipped=$(echo "$line" | sed -E 's/.*Skipped: ([0-9]+).*/\1/')
+[ -z "$line" ] && { echo "0 passed, 1 failed"; exit 1; }
+failed=$((failed + errors))
+echo "$((total - failed - skipped)) passed, $failed failed"
+[ "$failed" -eq 0 ] && [ "$total" -gt 0 ]

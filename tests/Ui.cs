@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+
+namespace Tests
+{
+    // Answers the message boxes a job shows, as a user would: the named button is clicked on each, in turn.
+    static class Ui
+    {
+        public static List<string> Answer(Action act, params string[] buttons)
+        {
+            var texts = new List<string>();
+            int next = 0;
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f.GetType().Name != "MessageBoxForm" || !f.Visible) continue;
+                    FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    texts.Add(fi != null ? (string)fi.GetValue(f) : f.Text);
+                    string want = next < buttons.Length ? buttons[next++] : "OK";
+                    foreach (Control c in f.Controls)
+                        if (c is Button b && b.Text.Replace("&", "") == want) { b.PerformClick(); return; }
+                    f.Close();
+                    return;
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            return texts;
+        }
+    }
+}
+
+namespace Tests
+{
+    // Answers the windows a job opens, modal dialogs included: while a visible form of a named type is open, its answer
+    // runs on it (from the message loop, so it may open dialogs itself) until the answer returns true.
+    static class Dialogs
+    {
+        public static void Answer(Action act, Dictionary<string, Func<Form, bool>> answers)
+        {
+            var done = new HashSet<Form>();
+            var busy = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in new System.Collections.ArrayList(Application.OpenForms))
+                {
+                    Func<Form, bool> answer;
+                    if (!f.Visible || done.Contains(f) || busy.Contains(f) || !answers.TryGetValue(f.GetType().Name, out answer)) continue;
+                    busy.Add(f);
+                    f.BeginInvoke((Action)(() => { try { if (answer(f)) done.Add(f); } finally { busy.Remove(f); } }));
+                }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        // Clicks the named button of a form; true, so that it serves as a one-time answer.
+        public static bool Click(Form f, string button)
+        {
+            ((Button)f.Controls.Find(button, true)[0]).PerformClick();
+            return true;
+        }
+
+        // Mono's folder dialog: picks the folder and clicks OK.
+        public static bool PickFolder(Form f, string folder)
+        {
+            var owner = (FolderBrowserDialog)f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
+            owner.SelectedPath = folder;
+            foreach (Control c in f.Controls)
+                if (c is Button b && b.Text == "OK") b.PerformClick();
+            return true;
+        }
+    }
+}
