@@ -15,7 +15,6 @@ using DevExpress.Utils;
 using Newtonsoft.Json;
 
 using MySql.Data.MySqlClient;
-using util;
 using System.Drawing;
 
 using DevExpress.XtraGrid;
