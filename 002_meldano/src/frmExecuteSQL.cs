@@ -401,7 +401,7 @@ where isnull(status)and isnull(tbl.SCHEMA_NAME);";
                     log += "\r\n\r\n" + "Hubungi IT atau email ke support@helpdesk.example";
                     String a = Path.Combine(Path.GetTempPath(),"IBSError" + _system.GetCurrentTimeStamp().ToString("yyyyMMdd HHmmss") + ".txt");
                     File.WriteAllText(a, log);
-                    Process.Start(a);
+                    Process.Start("explorer.exe", "\"" + a + "\"");
                     log = String.Empty;
                 }
                 

@@ -205,6 +205,7 @@ namespace DevExpress.XtraBars
                 var strips = d.Controls.OfType<ToolStrip>().Where(s => Bars.Any(b => b.Strip == s && b.Visible)).ToList();
                 int size = strips.Sum(s => s.PreferredSize.Height);
                 if (d.Dock == DockStyle.Top || d.Dock == DockStyle.Bottom) d.Height = size; else d.Width = 0;
+                d.Visible = size > 0;
             }
         }
     }

@@ -102,9 +102,13 @@ namespace DevExpress.XtraEditors
                 if (b.PropertyName != "EditValue" || b.BindingManagerBase == null || b.BindingManagerBase.Count == 0) continue;
                 var pd = b.BindingManagerBase.GetItemProperties().Find(b.BindingMemberInfo.BindingField, true);
                 if (pd == null) continue;
-                object src = pd.GetValue(b.BindingManagerBase.Current);
+                object row = b.BindingManagerBase.Current, src = pd.GetValue(row), v = editValue;
                 if (src is DBNull) src = null;
-                if (!Equals(src, editValue) && !(src != null && editValue != null && src.ToString() == editValue.ToString() && !(editValue is string) == !(src is string))) b.WriteValue();
+                if (Equals(src, v)) continue;
+                Type t = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
+                if (v is string && (string)v == "" && t != typeof(string)) v = null;
+                if (v != null && !t.IsInstanceOfType(v)) v = v is string ? TypeDescriptor.GetConverter(t).ConvertFromString((string)v) : Convert.ChangeType(v, t);
+                if (!Equals(src, v)) pd.SetValue(row, v ?? (row is System.Data.DataRowView ? DBNull.Value : null));
             }
         }
 

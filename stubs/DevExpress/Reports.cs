@@ -51,15 +51,16 @@ namespace DevExpress.XtraReports.UI
         public void CreateDocument() { RenderedText = RenderText(); }
 
         /// <summary>The records of DataSource/DataMember.</summary>
-        protected IList Records { get { return DataSource == null ? new ArrayList() : (ListBindingHelper.GetList(DataSource, DataMember) as IList) ?? new ArrayList(); } }
+        protected IList Records { get { return ListHelper.List(DataSource, DataMember); } }
 
         protected virtual string RenderText()
         {
             var sb = new StringBuilder();
             sb.AppendLine(DisplayName ?? GetType().Name);
             foreach (Parameter p in Parameters.Where(p => p.Visible)) sb.AppendLine((p.Description ?? p.Name) + ": " + p.Value);
-            var props = ListBindingHelper.GetListItemProperties(DataSource, DataMember, null);
-            foreach (object r in Records)
+            IList records = Records;
+            var props = ListHelper.Props(records);
+            foreach (object r in records)
             {
                 sb.AppendLine();
                 foreach (PropertyDescriptor p in props) sb.AppendLine(p.DisplayName + ": " + Convert.ToString(p.GetValue(r)));

@@ -357,8 +357,8 @@ namespace DevExpress.XtraEditors.Repository
         public bool ImmediatePopup { get; set; }
         public int PopupWidth { get; set; }
 
-        internal IList List { get { return dataSource == null ? null : ListBindingHelper.GetList(dataSource, "") as IList; } }
-        internal PropertyDescriptorCollection ItemProperties { get { return ListBindingHelper.GetListItemProperties(dataSource, "", null); } }
+        internal IList List { get { return dataSource == null ? null : ListHelper.List(dataSource, ""); } }
+        internal PropertyDescriptorCollection ItemProperties { get { return ListHelper.Props(List); } }
 
         internal static object Field(PropertyDescriptorCollection props, object row, string name)
         {

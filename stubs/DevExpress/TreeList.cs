@@ -247,14 +247,13 @@ namespace DevExpress.XtraTreeList
             else if ((e.KeyCode == Keys.Subtract || e.KeyCode == Keys.Left) && n.Expanded) { n.Expanded = false; Redraw(); e.Handled = true; }
         }
 
-        /// <summary>Opens the check editor of the focused cell (unless ShowingEditor cancels) and flips its value.</summary>
+        /// <summary>Asks ShowingEditor for the focused cell; unless cancelled, a check cell flips its editor value.</summary>
         void Toggle(TreeListNode n, TreeListColumn c)
         {
-            var chk = EditorOf(n, c) as RepositoryItemCheckEdit;
-            if (chk == null || chk.ReadOnly) return;
             var e = new CancelEventArgs();
             if (ShowingEditor != null) ShowingEditor(this, e);
-            if (e.Cancel) return;
+            var chk = EditorOf(n, c) as RepositoryItemCheckEdit;
+            if (e.Cancel || chk == null || chk.ReadOnly) return;
             object v = n == editNode && c == editColumn ? editValue : Field(n.Row, c.FieldName);
             if (editNode != null && (editNode != n || editColumn != c)) PostEditor();
             editNode = n; editColumn = c; editValue = chk.IsChecked(v) ? chk.ValueUnchecked : chk.ValueChecked;

@@ -87,6 +87,21 @@ namespace DevExpress.Utils
 
     public class SuperToolTip { }
 
+    /// <summary>Rows and fields of a data source (Mono lacks some ListBindingHelper overloads).</summary>
+    internal static class ListHelper
+    {
+        internal static System.Collections.IList List(object source, string member)
+        {
+            return source == null ? new System.Collections.ArrayList() : ListBindingHelper.GetList(source, member ?? "") as System.Collections.IList ?? new System.Collections.ArrayList();
+        }
+        internal static PropertyDescriptorCollection Props(System.Collections.IList list)
+        {
+            var typed = list as ITypedList;
+            if (typed != null) return typed.GetItemProperties(null);
+            return list != null && list.Count > 0 ? TypeDescriptor.GetProperties(list[0]) : new PropertyDescriptorCollection(null);
+        }
+    }
+
     public class ToolTipController : Component
     {
         public ToolTipController(IContainer container) { if (container != null) container.Add(this); }

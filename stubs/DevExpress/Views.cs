@@ -280,6 +280,8 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (ds is BindingSource) source = (BindingSource)ds;
                 else if (ds != null) { source = new BindingSource(ds, ""); ownSource = true; }
                 if (source != null) { source.ListChanged += OnListChanged; source.PositionChanged += OnPositionChanged; }
+                parent = source == null || source.DataMember == "" || !OnMono ? null : source.DataSource as BindingSource;
+                if (parent != null) { parent.PositionChanged += OnParentMoved; parent.ListChanged += OnParentMoved; resolvedFor = Current(parent); }
             }
             if (dgv != GridControl.Grid) HookGrid(GridControl.Grid);
             Rebuild();
@@ -287,14 +289,31 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void Detach()
         {
             if (source != null) { source.ListChanged -= OnListChanged; source.PositionChanged -= OnPositionChanged; if (ownSource) source.Dispose(); }
+            if (parent != null) { parent.PositionChanged -= OnParentMoved; parent.ListChanged -= OnParentMoved; }
+            parent = null;
             source = null; ownSource = false;
             if (dgv != null) UnhookGrid();
         }
         internal void ClearFilters() { autoFilter.Clear(); activeFilter = ""; Rebuild(); }
 
+        static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
+        BindingSource parent; bool resolving; object resolvedFor;
+        static object Current(BindingSource b) { return b.Position >= 0 && b.Position < b.Count ? b.Current : null; }
+        /// <summary>Mono's BindingSource keeps a relation's child list of the parent row it started on: re-resolve it when the parent moves.</summary>
+        void OnParentMoved(object sender, EventArgs e)
+        {
+            if (resolving || ReferenceEquals(Current(parent), resolvedFor)) return;
+            resolvedFor = Current(parent);
+            string member = source.DataMember;
+            resolving = true;
+            try { source.DataMember = ""; }
+            finally { resolving = false; }
+            source.DataMember = member;
+        }
+
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (addingNew) return;
+            if (addingNew || resolving) return;
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < source.Count)
             {
                 int h = rows.IndexOf(source[e.NewIndex]);
@@ -305,7 +324,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         void OnPositionChanged(object sender, EventArgs e)
         {
-            if (syncing || source.Position < 0 || source.Position >= source.Count) return;
+            if (syncing || resolving || source.Position < 0 || source.Position >= source.Count) return;
             int h = rows.IndexOf(source.Current);
             if (h >= 0 && h != focused) { syncing = true; try { MoveFocus(h, false); } finally { syncing = false; } }
         }
@@ -480,7 +499,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     object v = GetValue(row, c.FieldName);
                     var chk = c.ColumnEdit as RepositoryItemCheckEdit;
                     r.Cells[dc.Index].Value = chk != null ? (object)chk.IsChecked(v) : c.GetDisplayText(v);
-                    r.Cells[dc.Index].ReadOnly = !ColumnEditable(c) || chk != null || c.ColumnEdit is RepositoryItemPopupBase;
+                    r.Cells[dc.Index].ReadOnly = !ColumnEditable(c) || chk != null;
                 }
                 var drv = row as DataRowView;
                 r.ErrorText = drv != null && drv.Row.RowState != DataRowState.Detached ? drv.Row.RowError : "";
@@ -601,6 +620,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (filling || e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var c = (GridColumn)dgv.Columns[e.ColumnIndex].Tag;
             if (c.ColumnEdit != null) { c.ColumnEdit.RaiseEnter(this); c.ColumnEdit.RaiseClick(this); }
+            if (c.ColumnEdit is RepositoryItemPopupBase && inplace == null && !dgv.CurrentCell.ReadOnly) dgv.BeginEdit(true);
         }
 
         void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
