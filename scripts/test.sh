@@ -1,7 +1,7 @@
 #!/bin/bash
 # The one test command: builds, starts the database and the stand-ins, runs the xunit tests under Xvfb.
 ROOT="$(cd "$(dirname "$0")/.." && pwd)"
-source "$ROOT/scripts/prepare.sh" || exit 1
+set -e; source "$ROOT/scripts/prepare.sh"; set +e
 RUNNER="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472"
 cp -f "$RUNNER"/* "$BIN/"
 cd "$BIN"

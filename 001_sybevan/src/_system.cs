@@ -864,6 +864,7 @@ namespace sybevan
 					myCmd = new MySqlCommand(cSql, connection);
 				}
 
+				if (myCmd.Connection.State != ConnectionState.Open) myCmd.Connection.Open();
 				MySqlDataAdapter myDA = new MySqlDataAdapter(myCmd);
 				myDA.Fill(outDataTable);
 			}
@@ -1627,7 +1628,7 @@ namespace sybevan
 
 				DataViewClone = dv;
 
-				repGlue.Properties.DataSource = new BindingSource(DataViewClone, "");
+				repGlue.Properties.DataSource = new BindingSource(DataViewClone, "") { Filter = RowFilter };
 				repGlue.Properties.View.ActiveFilterString = activeFilter;
 			}
 		}
@@ -1712,7 +1713,7 @@ namespace sybevan
 
 				foreach (string suffix in Suffix)
 				{
-					if (bytes > max) return string.Format("{0:##.##} {1}", decimal.Divide(bytes, max), suffix);
+					if (bytes >= max) return string.Format("{0:##.##} {1}", decimal.Divide(bytes, max), suffix);
 					max /= 1024;
 				}
 				return "0 Bytes";

@@ -280,7 +280,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (ds is BindingSource) source = (BindingSource)ds;
                 else if (ds != null) { source = new BindingSource(ds, ""); ownSource = true; }
                 if (source != null) { source.ListChanged += OnListChanged; source.PositionChanged += OnPositionChanged; }
-                parent = source == null || source.DataMember == "" || !OnMono ? null : source.DataSource as BindingSource;
+                parent = source == null || source.DataMember == "" || ResetList == null ? null : source.DataSource as BindingSource;
                 if (parent != null) { parent.PositionChanged += OnParentMoved; parent.ListChanged += OnParentMoved; resolvedFor = Current(parent); }
             }
             if (dgv != GridControl.Grid) HookGrid(GridControl.Grid);
@@ -296,24 +296,21 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         internal void ClearFilters() { autoFilter.Clear(); activeFilter = ""; Rebuild(); }
 
-        static readonly bool OnMono = Type.GetType("Mono.Runtime") != null;
-        BindingSource parent; bool resolving; object resolvedFor;
+        static readonly System.Reflection.MethodInfo ResetList = Type.GetType("Mono.Runtime") == null ? null
+            : typeof(BindingSource).GetMethod("ResetList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+        BindingSource parent; object resolvedFor;
         static object Current(BindingSource b) { return b.Position >= 0 && b.Position < b.Count ? b.Current : null; }
-        /// <summary>Mono's BindingSource keeps a relation's child list of the parent row it started on: re-resolve it when the parent moves.</summary>
+        /// <summary>Mono's BindingSource keeps a relation's child list of the parent row it started on: re-resolve it when the parent row changes.</summary>
         void OnParentMoved(object sender, EventArgs e)
         {
-            if (resolving || ReferenceEquals(Current(parent), resolvedFor)) return;
+            if (ReferenceEquals(Current(parent), resolvedFor)) return;
             resolvedFor = Current(parent);
-            string member = source.DataMember;
-            resolving = true;
-            try { source.DataMember = ""; }
-            finally { resolving = false; }
-            source.DataMember = member;
+            try { ResetList.Invoke(source, null); } catch (System.Reflection.TargetInvocationException) { }
         }
 
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (addingNew || resolving) return;
+            if (addingNew) return;
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < source.Count)
             {
                 int h = rows.IndexOf(source[e.NewIndex]);
@@ -324,7 +321,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
         void OnPositionChanged(object sender, EventArgs e)
         {
-            if (syncing || resolving || source.Position < 0 || source.Position >= source.Count) return;
+            if (syncing || source.Position < 0 || source.Position >= source.Count) return;
             int h = rows.IndexOf(source.Current);
             if (h >= 0 && h != focused) { syncing = true; try { MoveFocus(h, false); } finally { syncing = false; } }
         }

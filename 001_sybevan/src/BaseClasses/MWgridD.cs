@@ -81,8 +81,8 @@ namespace sybevan.BaseClasses
                     GridView gv = (GridView)sender;
                     DataRow dr = gv.GetFocusedDataRow();
                     gv.DeleteRow(gv.FocusedRowHandle);
-                    MyUpdateMethod(dr);
                     dataRowState = DataRowState.Deleted;
+                    MyUpdateMethod(dr);
                 }
             }
         }

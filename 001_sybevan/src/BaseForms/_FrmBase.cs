@@ -14,6 +14,7 @@ namespace sybevan.BaseForms
     {       
         public BindingSource _bindingSourceParent { get { return bindingSourceParent; } set { bindingSourceParent = value; } }
         public System.Data.DataTable _DataTableParent { get { return DataTableParent; } set { DataTableParent = value; } }
+        public sybevan.DataSets.sybevanDataSet _mainDataSet { get { return sybevanDataSet; } set { sybevanDataSet = value; } }
 
         //gridView;
         public DevExpress.XtraGrid.Views.Grid.GridView _gridViewParent { get; set; }
@@ -181,7 +182,7 @@ namespace sybevan.BaseForms
             // Commits any row still being edited, so that AddNew does not fold it into the new
             // row.
             bindingSourceParent.EndEdit();
-            bindingSourceParent.AddNew();
+            bindingSourceParent.Position = bindingSourceParent.IndexOf(bindingSourceParent.AddNew());
             if (bindingSourceParent.Current != null)
             {
                 DataRow dr = ((DataRowView)bindingSourceParent.Current).Row;

@@ -56,8 +56,8 @@ namespace sybevan.Classes
         }
 
         /// <summary>
-        /// Runs the mysql client found next to the assembly and waits for it to exit. cSourceFile
-        /// is quoted but never passed as an argument.
+        /// Runs the mysql client found next to the assembly on cSourceFile (through its source
+        /// command, with the connection arguments BackupData passes) and waits for it to exit.
         /// </summary>
         public static void RestoreData(string cSourceFile)
         {
@@ -68,7 +68,8 @@ namespace sybevan.Classes
                 System.Diagnostics.Process pProcess = new System.Diagnostics.Process();
                 pProcess.EnableRaisingEvents = false;
                 pProcess.StartInfo.FileName = directory + "/mysql.exe";
-                cSourceFile = "\"" + cSourceFile + "\"";
+                pProcess.StartInfo.Arguments = string.Format("--host={0} --database={1} --user={2} --password={3} --port={4} --execute=\"source {5}\"",
+                    _system.serverIP, _system.cDbName, _system.cDbUser, _system.cDbPwd, _system.serverPort, cSourceFile);
                 MessageBox.Show(pProcess.StartInfo.Arguments.ToString());
                 pProcess.Start();
                 pProcess.WaitForExit();
@@ -274,10 +275,10 @@ namespace sybevan.Classes
                         pReader = pComm.ExecuteReader();
                         if (pReader.Read())
                         {
-                            // Substring(12) drops the first 12 characters of the SHOW CREATE VIEW
-                            // text so the rest follows "CREATE VIEW" and is run against the new
-                            // database.
-                            cKey = "USE " + cDbNameAfter + "; CREATE VIEW " + pReader.GetString(1).Substring(12);
+                            // The SHOW CREATE VIEW text from the view name on (after its ALGORITHM,
+                            // DEFINER and SQL SECURITY clauses) follows "CREATE VIEW" and is run
+                            // against the new database.
+                            cKey = "USE " + cDbNameAfter + "; CREATE VIEW " + pReader.GetString(1).Substring(pReader.GetString(1).IndexOf(" VIEW ") + 6);
                             pReader.Close();
                             var pComm2 = new MySqlCommand(cKey, _system.MyCon);
                             pComm2.ExecuteNonQuery();
@@ -293,11 +294,15 @@ namespace sybevan.Classes
                         pComm2.ExecuteNonQuery();
                     }
 
+                    cKey = "USE `" + _system.cDbNameBase + "`;";
+                    (new MySqlCommand(cKey, _system.MyCon)).ExecuteNonQuery();
+
                     MyComm.Connection = _system.MyCon;
                     MyComm.CommandType = CommandType.StoredProcedure;
                     MyComm.CommandText = "GetDbInfo";
-                    // GetDbInfo is read again after the close so the in-memory active period
-                    // follows whatever ClosePeriod changed.
+                    // GetDbInfo is read again after the close, in the base database (the trigger
+                    // loop left the new one selected), so the in-memory active period follows
+                    // whatever ClosePeriod changed.
                     myR = MyComm.ExecuteReader();
                     if (myR.Read())
                     {
@@ -363,8 +368,8 @@ namespace sybevan.Classes
         }
 
         /// <summary>
-        /// Runs mysqlcheck --auto-repair on dbName and waits for it. Only {0} is used in the format
-        /// string, so the user and password are not passed.
+        /// Runs mysqlcheck --auto-repair on dbName with the session's user and password, and waits
+        /// for it.
         /// </summary>
         public static void RepairDB(string dbName)
         {
@@ -375,7 +380,7 @@ namespace sybevan.Classes
                 var directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
                 pProcess.StartInfo.FileName = directory + "/mysqlcheck.exe";
                 pProcess.StartInfo.Arguments =
-                    String.Format("--auto-repair {0}", dbName, _system.cDbUser, _system.cDbPwd);
+                    String.Format("--auto-repair --user={1} --password={2} {0}", dbName, _system.cDbUser, _system.cDbPwd);
                 pProcess.Start();
                 pProcess.WaitForExit();
                 MessageBox.Show("Repair " + dbName + " Selesai!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Information);

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data;
 using DevExpress.XtraReports.UI;
-using sybevan.BaseReports;
-using sybevan.BaseProc;
 using sybevan.DataSets.sybevanDataSetTableAdapters;
 using sybevan.Reports;
 using System.Xml. Linq;
@@ -42,7 +40,7 @@ namespace sybevan.Forms
             }
 
             // auto set disable
-            bool set01 = this._system.GetReadAccess("PYC-ADJ");
+            bool set01 = _system.GetReadAccess("PYC-ADJ");
             // Without read access to PYC-ADJ, the adjustment tab is disabled.
             if (!set01)
             {
@@ -79,7 +77,7 @@ namespace sybevan.Forms
             trPycATableAdapter.Fill(mainDataSet.FaPycA);
 
             // The payment list is limited to the current module id.
-            trPycTableAdapter.Fill(mainDataSet.FaPyc, this._system.ModulId );
+            trPycTableAdapter.Fill(mainDataSet.FaPyc, _system.ModulId );
         }
 
         protected override void MyUpdateParent()
@@ -231,7 +229,7 @@ namespace sybevan.Forms
 
             try
             {
-                printTA.Fill(print, pyc_id, this._system.UserId);
+                printTA.Fill(print, pyc_id, _system.UserId);
 
                 var rpt = new rptFaPyc(print);
                 rpt.ShowPreview();

@@ -4,7 +4,7 @@ using DevExpress.XtraEditors;
 
 namespace sybevan.Forms
 {
-    public partial class frmSyTitle : sybevan.BaseForms.frmMasterDetail
+    public partial class frmSyTitle : sybevan.BaseForms._FrmBase
     {
         private string cmod_id = string.Empty;
         public frmSyTitle(string pmod_id)
@@ -17,6 +17,7 @@ namespace sybevan.Forms
 
         private void SyTitle_Load(object sender, EventArgs e)
         {
+            base._frm_Load(sender, e);
             this.listSyModuleTableAdapter.Fill(this.sybevanDataSet.ListSyModule);
             // Modules load first so the lookup can show names; titles are limited to cmod_id.
             this.SyTitleTableAdapter.Fill(this.sybevanDataSet.SyTitle, cmod_id);
@@ -25,6 +26,11 @@ namespace sybevan.Forms
         protected override void MyUpdateParent() 
         {
             this.SyTitleTableAdapter.Update(this.sybevanDataSet.SyTitle);
+        }
+
+        protected override void MyRejectChanges()
+        {
+            this.sybevanDataSet.SyTitle.RejectChanges();
         }
 
         private void simpleButtonMenu_Click(object sender, EventArgs e)

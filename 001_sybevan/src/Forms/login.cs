@@ -211,6 +211,7 @@ namespace sybevan.Forms
                     else
                     {
                         createBckPnt = true;
+                        _system.UserTitle = _system.GetUserTitle();
                         frmTermCondition frmTermCondition = new frmTermCondition();
                         dr = frmTermCondition.ShowDialog();
                         frmTermCondition.Dispose();
@@ -495,6 +496,7 @@ namespace sybevan.Forms
                 php.Add("uni_id", dtInstance.Rows[0]["uni_id"].ToString());
 
                 string respons = php.GetResponse();
+                if (respons.Length > 28) _Json.syncmsnofa(respons);
             }
             catch (Exception x)
             {
