@@ -5,8 +5,9 @@ set -e; source "$ROOT/scripts/prepare.sh"; set +e
 RUNNER="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net472"
 cp -f "$RUNNER"/* "$BIN/"
 cd "$BIN"
-xvfb-run -a mono xunit.console.exe Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$ROOT/.db/test.log"
-line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$ROOT/.db/test.log" | tail -1)
+LOG=$(mktemp)
+timeout 3000 xvfb-run -a mono xunit.console.exe Tests.dll -noappdomain -parallel none "$@" 2>&1 | tee "$LOG"
+line=$(grep -E "Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+" "$LOG" | tail -1)
 total=$(echo "$line" | sed -E 's/.*Total: ([0-9]+).*/\1/')
 errors=$(echo "$line" | sed -E 's/.*Errors: ([0-9]+).*/\1/')
 failed=$(echo "$line" | sed -E 's/.*Failed: ([0-9]+).*/\1/')

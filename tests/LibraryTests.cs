@@ -271,7 +271,7 @@ namespace Tests
         public void RunMysqlImportAppAndOpenFileLocation_ThroughTheToolsBesideTheProgram()
         {
             Session();
-            string id = "LIB" + Stamp + "-", dir = TempDir(), sql = Path.Combine(dir, "impor.sql");
+            string id = "LIB" + Stamp + "-X", dir = TempDir(), sql = Path.Combine(dir, "impor.sql");
             Func<string, object> name = suffix => Scalar("SELECT cus_name FROM ms_customer WHERE cus_id = @p0", id + suffix);
             File.WriteAllText(sql, "INSERT INTO ms_customer (cus_id, cus_name) VALUES ('" + id + "I', 'impor');\n");
 
