@@ -147,7 +147,7 @@ namespace DevExpress.XtraEditors
             foreach (Control c in Controls.OfType<Button>().ToArray()) { Controls.Remove(c); c.Dispose(); }
             var be = properties as RepositoryItemButtonEdit;
             if (be != null)
-                foreach (EditorButton b in be.Buttons.Reverse())
+                foreach (EditorButton b in be.Buttons.Count == 0 && this is PopupBaseEdit ? new[] { new EditorButton(ButtonPredefines.Combo) } : be.Buttons.Reverse())
                 {
                     if (!b.Visible) continue;
                     EditorButton eb = b;
@@ -576,31 +576,39 @@ namespace DevExpress.XtraEditors.Popup
             SelectionMode = DataGridViewSelectionMode.FullRowSelect, MultiSelect = false, RowHeadersVisible = false, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill };
         readonly TextBox filter = new TextBox { Dock = DockStyle.Top };
 
+        readonly Func<object, object> valueOf;
         internal PopupLookUpEditForm(PopupBaseEdit owner, System.Collections.Generic.IList<object> rows, string[] fields, string[] captions, Func<object, object> valueOf, PropertyDescriptorCollection props) : base(owner)
         {
+            this.valueOf = valueOf;
             for (int i = 0; i < fields.Length; i++) list.Columns.Add(fields[i] == "" ? "value" : fields[i], captions[i]);
             list.ColumnHeadersVisible = fields.Length > 1 || fields[0] != "";
             foreach (object row in rows)
             {
                 int r = list.Rows.Add(fields.Select(f => (object)Convert.ToString(RepositoryItemLookUpEditBase.Field(props, row, f))).ToArray());
-                list.Rows[r].Tag = valueOf(row);
-                if (RepositoryItemLookUpEditBase.SameKey(list.Rows[r].Tag, owner.EditValue)) list.CurrentCell = list.Rows[r].Cells[0];
+                list.Rows[r].Tag = row;
+                if (RepositoryItemLookUpEditBase.SameKey(valueOf(row), owner.EditValue)) list.CurrentCell = list.Rows[r].Cells[0];
             }
             Controls.Add(list);
             filter.TextChanged += (s, e) => ApplyFilter();
-            list.CellClick += (s, e) => { if (e.RowIndex >= 0) Pick(list.Rows[e.RowIndex].Tag); };
-            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.CurrentRow != null) { e.Handled = true; Pick(list.CurrentRow.Tag); } };
+            list.CellClick += (s, e) => { if (e.RowIndex >= 0) Pick(valueOf(list.Rows[e.RowIndex].Tag)); };
+            list.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter && list.CurrentRow != null) { e.Handled = true; Pick(valueOf(list.CurrentRow.Tag)); } };
         }
 
         /// <summary>Shows the filter box above the list (the popup view's auto-filter row).</summary>
         internal void ShowFilter() { Controls.Add(filter); filter.BringToFront(); list.BringToFront(); ActiveControl = filter; }
 
+        /// <summary>Which rows the typed text keeps: by default those with a cell containing it.</summary>
+        internal virtual Func<DataGridViewRow, bool> Matching(string text)
+        {
+            string f = text.Trim().ToLowerInvariant();
+            return r => f == "" || r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value).ToLowerInvariant().Contains(f));
+        }
+
         void ApplyFilter()
         {
-            string f = filter.Text.Trim().ToLowerInvariant();
+            var keep = Matching(filter.Text);
             list.CurrentCell = null;
-            foreach (DataGridViewRow r in list.Rows)
-                r.Visible = f == "" || r.Cells.Cast<DataGridViewCell>().Any(c => Convert.ToString(c.Value).ToLowerInvariant().Contains(f));
+            foreach (DataGridViewRow r in list.Rows) r.Visible = keep(r);
         }
     }
 
@@ -615,8 +623,18 @@ namespace DevExpress.XtraEditors.Popup
         }
         public SimpleButton OkButton { get; }
         protected override void OnLoad(EventArgs e) { if (fShowOkButton) Controls.Add(OkButton); base.OnLoad(e); }
+        GridLookUpEdit Lookup { get { return (GridLookUpEdit)OwnerEdit; } }
+        /// <summary>The typed text goes to the view as its lookup filter (OnCreateLookupDisplayFilter); the list keeps the view's rows.</summary>
+        internal override Func<DataGridViewRow, bool> Matching(string text)
+        {
+            var view = Lookup.Properties.View;
+            view.SetLookupText(text, Lookup.Properties.DisplayMember);
+            var keep = view.Matcher(list.Rows.Cast<DataGridViewRow>().Select(r => r.Tag).OfType<System.Data.DataRowView>().FirstOrDefault());
+            return r => keep(r.Tag);
+        }
+        protected override void OnFormClosed(FormClosedEventArgs e) { Lookup.Properties.View.SetLookupText("", Lookup.Properties.DisplayMember); base.OnFormClosed(e); }
 
-        static System.Collections.Generic.IList<object> Rows(GridLookUpEdit e) { IList l = e.Properties.List; return l == null ? new System.Collections.Generic.List<object>() : l.Cast<object>().ToList(); }
+        static System.Collections.Generic.IList<object> Rows(GridLookUpEdit e) { IList l = e.Properties.List; return l == null ? new System.Collections.Generic.List<object>() : e.Properties.View.FilterRows(l.Cast<object>()); }
         static string[] Fields(GridLookUpEdit e, bool captions)
         {
             var cols = e.Properties.View.Columns.Cast<XtraGrid.Columns.GridColumn>().Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToArray();

@@ -88,7 +88,25 @@ namespace DevExpress.XtraGrid
             ViewCollection.Changed += (s, e) => { foreach (BaseView v in ViewCollection) if (v.GridControl == null) v.GridControl = this; };
         }
 
-        public object DataSource { get { return dataSource; } set { dataSource = value; RefreshView(); } }
+        public object DataSource
+        {
+            get { return dataSource; }
+            set
+            {
+                var b = value as BindingSource;
+                if (b != null && Type.GetType("Mono.Runtime") != null) { keptMember = b.DataMember; b.DataMemberChanged += KeepMember; }
+                dataSource = value;
+                RefreshView();
+            }
+        }
+        string keptMember;
+        /// <summary>Mono's BindingSource drops a relation DataMember when DataSource (the parent source) is set after it, as designers do: put it back.</summary>
+        void KeepMember(object sender, EventArgs e)
+        {
+            var b = (BindingSource)sender;
+            if (b.DataMember != "") keptMember = b.DataMember;
+            else if (!string.IsNullOrEmpty(keptMember) && b.DataSource is BindingSource) try { b.DataMember = keptMember; } catch (ArgumentException) { }
+        }
         public BaseView MainView
         {
             get { if (mainView == null) MainView = CreateDefaultView(); return mainView; }

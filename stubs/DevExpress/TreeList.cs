@@ -104,6 +104,7 @@ namespace DevExpress.XtraTreeList
                 if (source != null) source.ListChanged -= OnListChanged;
                 dataSource = value;
                 source = value as BindingSource ?? (value == null ? null : new BindingSource(value, ""));
+                props = null;
                 if (source != null) source.ListChanged += OnListChanged;
                 Rebuild();
             }
@@ -115,9 +116,11 @@ namespace DevExpress.XtraTreeList
         public event CustomDrawNodeCellEventHandler CustomDrawNodeCell;
         public event CancelEventHandler ShowingEditor;
 
+        PropertyDescriptorCollection props;
+        PropertyDescriptorCollection Props { get { return props ?? (props = source == null ? new PropertyDescriptorCollection(null) : source.GetItemProperties(null)); } }
         internal object Field(object row, string field)
         {
-            var p = source == null || row == null ? null : source.GetItemProperties(null).Find(field, true);
+            var p = row == null ? null : Props.Find(field, true);
             return p == null ? null : p.GetValue(row);
         }
 
@@ -130,14 +133,14 @@ namespace DevExpress.XtraTreeList
         public void PostEditor()
         {
             if (editNode == null) return;
-            var p = source.GetItemProperties(null).Find(editColumn.FieldName, true);
+            var p = Props.Find(editColumn.FieldName, true);
             TreeListNode n = editNode; editNode = null;
             if (p != null) p.SetValue(n.Row, editValue);
         }
 
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
-            if (e.ListChangedType == ListChangedType.ItemChanged) { dgv.Invalidate(); RefreshCells(); } else Rebuild();
+            if (e.ListChangedType == ListChangedType.ItemChanged) { dgv.Invalidate(); RefreshCells(); } else { props = null; Rebuild(); }
         }
 
         void Rebuild()

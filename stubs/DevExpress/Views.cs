@@ -71,7 +71,7 @@ namespace DevExpress.XtraGrid.Views.Base
         protected void SetGridControl(GridControl gridControl)
         {
             grid = gridControl;
-            if (grid != null && grid.MainView != this && !grid.ViewCollection.Contains(this)) grid.ViewCollection.Add(this);
+            if (grid != null && !grid.ViewCollection.Contains(this)) grid.ViewCollection.Add(this);
         }
         internal BaseViewPainter Painter { get; set; }
         public event KeyEventHandler KeyDown;
@@ -136,7 +136,8 @@ namespace DevExpress.XtraGrid.Views.Base
         internal object GetRow(int h) { return h >= 0 && h < rows.Count ? rows[h] : null; }
         public DataRow GetDataRow(int rowHandle) { var v = GetRow(rowHandle) as DataRowView; return v == null ? null : v.Row; }
         public DataRow GetFocusedDataRow() { return GetDataRow(focused); }
-        PropertyDescriptorCollection Props { get { return source == null ? new PropertyDescriptorCollection(null) : source.GetItemProperties(null); } }
+        PropertyDescriptorCollection props;
+        PropertyDescriptorCollection Props { get { return props ?? (props = source == null ? new PropertyDescriptorCollection(null) : source.GetItemProperties(null)); } }
         internal object GetValue(object row, string field)
         {
             if (row == null || string.IsNullOrEmpty(field)) return null;
@@ -283,6 +284,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 parent = source == null || source.DataMember == "" || ResetList == null ? null : source.DataSource as BindingSource;
                 if (parent != null) { parent.PositionChanged += OnParentMoved; parent.ListChanged += OnParentMoved; resolvedFor = Current(parent); }
             }
+            props = null;
             if (dgv != GridControl.Grid) HookGrid(GridControl.Grid);
             Rebuild();
         }
@@ -311,6 +313,7 @@ namespace DevExpress.XtraGrid.Views.Base
         void OnListChanged(object sender, ListChangedEventArgs e)
         {
             if (addingNew) return;
+            if (e.ListChangedType != ListChangedType.ItemChanged) props = null;
             if (e.ListChangedType == ListChangedType.ItemChanged && e.NewIndex >= 0 && e.NewIndex < source.Count)
             {
                 int h = rows.IndexOf(source[e.NewIndex]);
@@ -326,18 +329,22 @@ namespace DevExpress.XtraGrid.Views.Base
             if (h >= 0 && h != focused) { syncing = true; try { MoveFocus(h, false); } finally { syncing = false; } }
         }
 
+        /// <summary>Whether a row passes the criteria (ActiveFilterString and the lookup text), in DataView expression syntax.</summary>
+        internal Func<object, bool> Matcher(DataRowView sample)
+        {
+            string crit = string.Join(" AND ", new[] { activeFilter, LookupCriteria }.Where(c => c != "").Select(c => "(" + c + ")"));
+            if (crit == "" || sample == null) return o => true;
+            HashSet<DataRow> keep;
+            try { keep = new HashSet<DataRow>(sample.Row.Table.Select(crit)); }
+            catch (Exception) { return o => true; }
+            return o => !(o is DataRowView) || keep.Contains(((DataRowView)o).Row);
+        }
+        internal virtual string LookupCriteria { get { return ""; } }
+
         IEnumerable<object> Filtered(IEnumerable<object> items)
         {
-            if (activeFilter != "")
-            {
-                var first = items.OfType<DataRowView>().FirstOrDefault();
-                if (first != null)
-                {
-                    HashSet<DataRow> keep;
-                    try { keep = new HashSet<DataRow>(first.Row.Table.Select(activeFilter)); } catch (Exception) { keep = null; }
-                    if (keep != null) items = items.Where(o => !(o is DataRowView) || keep.Contains(((DataRowView)o).Row));
-                }
-            }
+            var list = items.ToList();
+            items = list.Where(Matcher(list.OfType<DataRowView>().FirstOrDefault()));
             foreach (var f in autoFilter.Where(x => x.Value != ""))
             {
                 GridColumn col = f.Key; string text = f.Value.ToLowerInvariant();
@@ -368,22 +375,18 @@ namespace DevExpress.XtraGrid.Views.Base
             if (h < 0 && focused == GridControl.AutoFilterRowHandle) h = focused;
             else if (h < 0) h = rows.Count > 0 ? Math.Max(0, Math.Min(focused, rows.Count - 1)) : GridControl.InvalidRowHandle;
             Redraw();
-            if (h != focused || !ReferenceEquals(GetRow(h), oldItem)) { int keep = focused; focused = GridControl.InvalidRowHandle; if (keep != h) focused = keep; ForceFocus(h); }
-            else DrawFocus();
-        }
-        void ForceFocus(int h)
-        {
-            if (h == focused) { focused = GridControl.InvalidRowHandle; }
-            syncing = syncing || false;
+            if (h == focused && ReferenceEquals(GetRow(h), oldItem)) { DrawFocus(); return; }
+            if (h == focused) focused = GridControl.InvalidRowHandle;
             MoveFocus(h, false);
         }
 
         // ---- drawing into the DataGridView ----
+        internal virtual IEnumerable<GridColumn> ShownColumns { get { return Columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex); } }
         GridColumn[] Shown
         {
             get
             {
-                var cols = Columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex).ToArray();
+                var cols = ShownColumns.ToArray();
                 if (cols.Length > 0 || Columns.Count > 0) return cols;
                 return Props.Cast<PropertyDescriptor>().Select(p => new GridColumn { FieldName = p.Name, Caption = p.DisplayName, Visible = true }).ToArray();
             }
@@ -832,6 +835,17 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal override bool ShowNewItemRow { get { return Editable && OptionsView.NewItemRowPosition != NewItemRowPosition.None && OptionsBehavior.AllowAddRows != DefaultBoolean.False; } }
         internal override bool ShowFooterRow { get { return OptionsView.ShowFooter; } }
         internal override int IndicatorSize { get { return indicatorWidth; } }
+
+        string lookupText = "", lookupMember = "";
+        /// <summary>The text typed into a lookup that shows this view.</summary>
+        protected string ExtraFilterText { get { return lookupText; } }
+        /// <summary>The criteria (DataView expression) that the lookup text makes: rows whose display value starts with it.</summary>
+        protected virtual string OnCreateLookupDisplayFilter(string text, string displayMember)
+        {
+            return "CONVERT([" + displayMember + "], 'System.String') LIKE '" + System.Text.RegularExpressions.Regex.Replace(text, @"[\[\]*%]", "[$0]").Replace("'", "''") + "*'";
+        }
+        internal void SetLookupText(string text, string displayMember) { lookupText = text ?? ""; lookupMember = displayMember ?? ""; Rebuild(); }
+        internal override string LookupCriteria { get { return lookupText == "" || lookupMember == "" && Columns.Count == 0 ? "" : OnCreateLookupDisplayFilter(lookupText, lookupMember); } }
         internal override void OnRowCountChanged() { if (RowCountChanged != null) RowCountChanged(this, EventArgs.Empty); }
         internal override void OnInitNewRow(int rowHandle) { if (InitNewRow != null) InitNewRow(this, new InitNewRowEventArgs(rowHandle)); }
         internal override string IndicatorText(int rowHandle)
@@ -952,6 +966,16 @@ namespace DevExpress.XtraGrid.Views.Layout
         public OptionsItemText OptionsItemText { get; } = new OptionsItemText();
         public LayoutViewOptionsView OptionsView { get; } = new LayoutViewOptionsView();
         public LayoutViewCard TemplateCard { get; set; }
+        /// <summary>The columns whose fields the template card shows, in card order (top to bottom, left to right).</summary>
+        internal override IEnumerable<Columns.GridColumn> ShownColumns
+        {
+            get
+            {
+                var cols = Columns.OfType<Columns.LayoutViewColumn>().Where(c => c.LayoutViewField != null && c.LayoutViewField.Visibility != XtraLayout.Utils.LayoutVisibility.Never);
+                if (TemplateCard != null) cols = cols.Where(c => TemplateCard.Items.Contains(c.LayoutViewField));
+                return cols.OrderBy(c => c.LayoutViewField.Location.Y).ThenBy(c => c.LayoutViewField.Location.X);
+            }
+        }
     }
 
     public class LayoutViewField : BaseLayoutItem

@@ -156,6 +156,7 @@ namespace sybevan.BaseClasses
         // gridViewB RowUpdated
         protected void gridViewB_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
         {
+            MyUpdateMethod((e.Row as DataRowView).Row);
         }
 
         // gridViewB CustomDrawRowIndicator (Row Number)

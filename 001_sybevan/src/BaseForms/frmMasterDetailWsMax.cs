@@ -126,7 +126,7 @@ namespace sybevan.BaseForms
             MyRejectChanges();
             splitContainer.PanelVisibility = SplitPanelVisibility.Panel2;
             this.SelectNextControl(splitContainer.Panel2, true, true, true, true);
-            bindingSourceParent.AddNew();
+            bindingSourceParent.Position = bindingSourceParent.IndexOf(bindingSourceParent.AddNew());
             DataRow currentRow = ((DataRowView)bindingSourceParent.Current).Row;//--tambahan
             if (currentRow.Table.Columns.Contains("date"))
             {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Windows.Forms;
@@ -81,13 +80,6 @@ namespace sybevan.Forms
                 MessageBox.Show("Database Mesti Dipilih!");
                 return;
             }
-            // The server, database and port as corrected are kept for the next start (and for meldano).
-            List<string> ini = new List<string>(File.Exists("config.ini") ? File.ReadAllLines("config.ini") : new string[0]);
-            while (ini.Count < 3) ini.Add("");
-            ini[0] = _system.serverIP;
-            ini[1] = drIns["db"].ToString();
-            ini[2] = _system.serverPort;
-            File.WriteAllLines("config.ini", ini);
             _system.cDbNameBase = _system.cDbName = drIns["db"].ToString();
             _system.CreateConnection();
             DialogResult = DialogResult.OK;

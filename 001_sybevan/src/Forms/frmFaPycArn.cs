@@ -94,7 +94,6 @@ namespace sybevan.Forms
             using (MySqlConnection con = new MySqlConnection(_system.connectionString))
             {
                 con.Open();
-                new MySqlCommand("SET @err_msg = NULL", con).ExecuteNonQuery();
                 MySqlTransaction trans = con.BeginTransaction();
                 try
                 {

@@ -39,18 +39,14 @@ namespace sybevan.Forms
             // 
             // labelControl1
             // 
-            this.labelControl1.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
             this.labelControl1.Location = new System.Drawing.Point(16, 44);
             this.labelControl1.Name = "labelControl1";
-            this.labelControl1.Size = new System.Drawing.Size(348, 52);
             this.labelControl1.TextChanged += new System.EventHandler(this.labelControl_TextChanged);
             // 
             // labelControl2
             // 
-            this.labelControl2.AutoSizeMode = DevExpress.XtraEditors.LabelAutoSizeMode.None;
-            this.labelControl2.Location = new System.Drawing.Point(16, 104);
+            this.labelControl2.Location = new System.Drawing.Point(16, 106);
             this.labelControl2.Name = "labelControl2";
-            this.labelControl2.Size = new System.Drawing.Size(348, 18);
             this.labelControl2.Text = "Memuat...";
             this.labelControl2.TextChanged += new System.EventHandler(this.labelControl_TextChanged);
             // 
@@ -58,7 +54,7 @@ namespace sybevan.Forms
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(380, 136);
+            this.ClientSize = new System.Drawing.Size(380, 140);
             this.ControlBox = false;
             this.Controls.Add(this.labelControl2);
             this.Controls.Add(this.labelControl1);

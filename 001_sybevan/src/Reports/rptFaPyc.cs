@@ -3,6 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.IO;
 using System.Text;
+using System.Text.RegularExpressions;
 using DevExpress.XtraReports.UI;
 using sybevan.DataSets;
 using sybevan.Forms;
@@ -36,7 +37,8 @@ namespace sybevan.Reports
             decimal abs = Math.Abs(amt), rupiah = Math.Truncate(abs), sen = Math.Round((abs - rupiah) * 100);
             string s = (rupiah == 0 ? "nol " : _system.convert.terbilang((double)rupiah)) + "rupiah";
             if (sen > 0) s += " " + _system.convert.terbilang((double)sen) + "sen";
-            s = (amt < 0 ? "minus " : "") + s;
+            // terbilang leaves a double space after a group (e.g. "lima ratus  ribu").
+            s = Regex.Replace((amt < 0 ? "minus " : "") + s, @"\s+", " ");
             return char.ToUpper(s[0]) + s.Substring(1);
         }
 
