@@ -34,13 +34,18 @@ namespace Tests
         static string LastPeriod() => (string)Scalar("SELECT DATE_FORMAT(MAX(period), '%Y%m') FROM fa_demo.period");
 
         // meldano.exe started with these arguments.
-        static void Meldano(params string[] args) =>
+        // As a new process would: meldano ends idle connections at start, pooled ones of this process among them.
+        static void Meldano(params string[] args)
+        {
+            MySqlConnection.ClearAllPools();
             typeof(meldano.frmExecuteSQL).Assembly.EntryPoint.Invoke(null, new object[] { args });
+        }
 
         // A package that is not yet applied to its databases (every other package counts as done); removed by Drop.
         static void Pending(string id, string dbDest)
         {
             Scalar("UPDATE sy_update SET db_finish = db_count");
+            Scalar("UPDATE sy_update_c SET status = 'UPDATED' WHERE IFNULL(status, '') NOT IN ('SKIP', 'UPDATED', 'EXC')");
             Scalar("INSERT INTO sy_update (id, db_dest, dept, db_count, db_finish) VALUES (@p0, @p1, 'FA', @p2, 0)", id, dbDest, dbDest.Split(';').Length);
         }
 

@@ -63,7 +63,7 @@ namespace DevExpress.XtraBars
             t.DisplayStyle = glyph != null ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Text;
             t.TextImageRelation = TextImageRelation.ImageBeforeText;
         }
-        internal void Update() { foreach (var t in shown) Apply(t); }
+        internal void Update() { shown.RemoveAll(t => t.IsDisposed); foreach (var t in shown) Apply(t); }
     }
 
     public class BarButtonItem : BarItem
@@ -97,14 +97,13 @@ namespace DevExpress.XtraBars
     public class LinkPersistInfo
     {
         public LinkPersistInfo(BarItem item) { Item = item; }
-        public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, BarItemPaintStyle paintStyle) { Item = item; PaintStyle = paintStyle; }
+        public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, BarItemPaintStyle paintStyle) { Item = item; }
         public LinkPersistInfo(BarLinkUserDefines userDefines, BarItem item, string caption, bool beginGroup, bool mostRecentlyUsed, bool visible, int width, Image glyph, BarItemPaintStyle paintStyle)
         {
-            Item = item; BeginGroup = beginGroup; PaintStyle = paintStyle;
+            Item = item; BeginGroup = beginGroup;
         }
         public BarItem Item { get; }
         public bool BeginGroup { get; }
-        public BarItemPaintStyle PaintStyle { get; }
     }
 
     public class LinksInfo : NotifyingCollection<LinkPersistInfo> { }
@@ -225,6 +224,7 @@ namespace DevExpress.XtraBars
         public void AddItem(BarItem item) { links.Add(item); }
         internal void Fill(ToolStripItemCollection target)
         {
+            foreach (ToolStripItem old in target.Cast<ToolStripItem>().ToList()) old.Dispose();
             target.Clear();
             foreach (BarItem i in links) target.Add(i.CreateToolItem(true));
         }

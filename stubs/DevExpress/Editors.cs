@@ -107,8 +107,12 @@ namespace DevExpress.XtraEditors
                 if (Equals(src, v)) continue;
                 Type t = Nullable.GetUnderlyingType(pd.PropertyType) ?? pd.PropertyType;
                 if (v is string && (string)v == "" && t != typeof(string)) v = null;
-                if (v != null && !t.IsInstanceOfType(v)) v = v is string ? TypeDescriptor.GetConverter(t).ConvertFromString((string)v) : Convert.ChangeType(v, t);
-                if (!Equals(src, v)) pd.SetValue(row, v ?? (row is System.Data.DataRowView ? DBNull.Value : null));
+                try
+                {
+                    if (v != null && !t.IsInstanceOfType(v)) v = v is string ? TypeDescriptor.GetConverter(t).ConvertFromString((string)v) : Convert.ChangeType(v, t);
+                    if (!Equals(src, v)) pd.SetValue(row, v ?? (row is System.Data.DataRowView ? DBNull.Value : null));
+                }
+                catch (Exception) { EditValue = src; }
             }
         }
 
@@ -123,9 +127,8 @@ namespace DevExpress.XtraEditors
                 if (f != null) f.SelectNextControl(box, true, true, true, true);
                 e.Handled = e.SuppressKeyPress = true;
             }
-            else OnEditorKey(e);
+            else if (this is PopupBaseEdit) ((PopupBaseEdit)this).PopupKey(e);
         }
-        internal virtual void OnEditorKey(KeyEventArgs e) { }
         internal virtual void OnBoxClick() { OnClick(EventArgs.Empty); }
 
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); box.Focus(); }
@@ -152,14 +155,12 @@ namespace DevExpress.XtraEditors
                     if (!b.Visible) continue;
                     EditorButton eb = b;
                     var btn = new Button { Text = b.Face, Image = b.Image, Enabled = b.Enabled, TabStop = false, FlatStyle = FlatStyle.Flat, Width = b.Width > 0 ? b.Width : 20, Dock = b.IsLeft ? DockStyle.Left : DockStyle.Right, Tag = b };
-                    btn.Click += (s, e) => { if (!properties.ReadOnly || eb.Kind != ButtonPredefines.Combo) OnEditorButtonClick(eb); };
+                    btn.Click += (s, e) => { if ((!properties.ReadOnly || eb.Kind != ButtonPredefines.Combo) && this is ButtonEdit) ((ButtonEdit)this).OnEditorButtonClick(eb); };
                     Controls.Add(btn);
                 }
             box.BringToFront();
             UpdateText();
         }
-
-        internal virtual void OnEditorButtonClick(EditorButton b) { }
 
         protected override void OnCreateControl() { base.OnCreateControl(); properties.EnsureLoaded(); }
     }
@@ -186,7 +187,7 @@ namespace DevExpress.XtraEditors
         public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
         public event ButtonPressedEventHandler ButtonClick;
         internal override bool TextEditable { get { return base.TextEditable && Properties.TextEditStyle == TextEditStyles.Standard; } }
-        internal override void OnEditorButtonClick(EditorButton b)
+        internal virtual void OnEditorButtonClick(EditorButton b)
         {
             if (ButtonClick != null) ButtonClick(this, new ButtonPressedEventArgs(b));
             Properties.RaiseButtonClick(this, b);
@@ -211,7 +212,7 @@ namespace DevExpress.XtraEditors
             p.RaisePopup(this);
         }
         internal override void OnEditorButtonClick(EditorButton b) { if (b.Kind == ButtonPredefines.Combo) ShowPopup(); else base.OnEditorButtonClick(b); }
-        internal override void OnEditorKey(KeyEventArgs e)
+        internal void PopupKey(KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F4 || e.Alt && e.KeyCode == Keys.Down) { ShowPopup(); e.Handled = true; }
         }

@@ -26,7 +26,7 @@ namespace DevExpress.XtraEditors.Controls
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft, ImageLocation imageLocation,
             Image image, KeyShortcut shortcut, AppearanceObject appearance, string toolTip, object tag, SuperToolTip superTip, bool enableImageTransparency)
         {
-            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; Image = image; ToolTip = toolTip; Tag = tag;
+            Kind = kind; Caption = caption; Width = width; Enabled = enabled; Visible = visible; IsLeft = isLeft; Image = image; Tag = tag;
         }
         public ButtonPredefines Kind { get; set; }
         public string Caption { get; set; } = "";
@@ -35,7 +35,6 @@ namespace DevExpress.XtraEditors.Controls
         public bool Visible { get; set; } = true;
         public bool IsLeft { get; set; }
         public Image Image { get; set; }
-        public string ToolTip { get; set; }
         public object Tag { get; set; }
 
         /// <summary>Text painted on the button when it has no caption.</summary>
@@ -79,14 +78,11 @@ namespace DevExpress.XtraEditors.Controls
         public LookUpColumnInfo(string fieldName, string caption) : this(fieldName, caption, 0, FormatType.None, "", true, HorzAlignment.Default) { }
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString, bool visible, HorzAlignment alignment)
         {
-            FieldName = fieldName; Caption = caption; Width = width; Visible = visible;
-            Format.FormatType = formatType; Format.FormatString = formatString ?? "";
+            FieldName = fieldName; Caption = caption; Visible = visible;
         }
         public string FieldName { get; set; }
         public string Caption { get; set; }
-        public int Width { get; set; }
         public bool Visible { get; set; }
-        public FormatInfo Format { get; } = new FormatInfo();
     }
 
     public class LookUpColumnInfoCollection : NotifyingCollection<LookUpColumnInfo> { }
@@ -102,7 +98,6 @@ namespace DevExpress.XtraEditors.Controls
     {
         public OpenLinkEventArgs(object editValue) { EditValue = editValue; }
         public object EditValue { get; set; }
-        public bool Handled { get; set; }
     }
     public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
 }
@@ -140,13 +135,11 @@ namespace DevExpress.XtraEditors.Registrator
     {
         public EditorClassInfo(string name, Type editorType, Type propertiesType, Type viewInfoType, Drawing.BaseEditPainter painter, bool designTimeVisible)
         {
-            Name = name; EditorType = editorType; PropertiesType = propertiesType; ViewInfoType = viewInfoType; Painter = painter;
+            Name = name; EditorType = editorType; PropertiesType = propertiesType;
         }
         public string Name { get; }
         public Type EditorType { get; }
         public Type PropertiesType { get; }
-        public Type ViewInfoType { get; }
-        public Drawing.BaseEditPainter Painter { get; }
     }
 
     /// <summary>Editor kinds by name; registering a name again replaces the entry.</summary>
@@ -225,11 +218,9 @@ namespace DevExpress.XtraEditors.Repository
                 Name = item.Name; AutoHeight = item.AutoHeight; ReadOnly = item.ReadOnly; AllowFocused = item.AllowFocused; BorderStyle = item.BorderStyle;
                 DisplayFormat.FormatString = item.DisplayFormat.FormatString; DisplayFormat.FormatType = item.DisplayFormat.FormatType;
                 EditFormat.FormatString = item.EditFormat.FormatString; EditFormat.FormatType = item.EditFormat.FormatType;
-                AssignCore(item);
             }
             finally { EndUpdate(); }
         }
-        internal virtual void AssignCore(RepositoryItem item) { }
 
         protected virtual void OnLoaded() { }
         internal void EnsureLoaded() { if (!loaded) { loaded = true; OnLoaded(); } }
@@ -254,8 +245,9 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get { return passwordChar; } set { passwordChar = value; Changed(); } }
         public string NullText { get { return nullText; } set { nullText = value ?? ""; Changed(); } }
 
-        internal override void AssignCore(RepositoryItem item)
+        public override void Assign(RepositoryItem item)
         {
+            base.Assign(item);
             var t = item as RepositoryItemTextEdit;
             if (t == null) return;
             Mask.EditMask = t.Mask.EditMask; Mask.MaskType = t.Mask.MaskType; CharacterCasing = t.CharacterCasing; PasswordChar = t.PasswordChar; NullText = t.NullText;
@@ -296,9 +288,9 @@ namespace DevExpress.XtraEditors.Repository
         public TextEditStyles TextEditStyle { get { return textEditStyle; } set { textEditStyle = value; Changed(); } }
         public event ButtonPressedEventHandler ButtonClick;
         internal void RaiseButtonClick(object sender, EditorButton b) { if (ButtonClick != null) ButtonClick(sender, new ButtonPressedEventArgs(b)); }
-        internal override void AssignCore(RepositoryItem item)
+        public override void Assign(RepositoryItem item)
         {
-            base.AssignCore(item);
+            base.Assign(item);
             var b = item as RepositoryItemButtonEdit;
             if (b == null) return;
             Buttons.Clear(); foreach (EditorButton x in b.Buttons) Buttons.Add(x);
@@ -391,9 +383,9 @@ namespace DevExpress.XtraEditors.Repository
         }
         internal override object ParseText(string text, object previous) { return previous; }
 
-        internal override void AssignCore(RepositoryItem item)
+        public override void Assign(RepositoryItem item)
         {
-            base.AssignCore(item);
+            base.Assign(item);
             var l = item as RepositoryItemLookUpEditBase;
             if (l == null) return;
             DataSource = l.DataSource; DisplayMember = l.DisplayMember; ValueMember = l.ValueMember;
@@ -417,9 +409,9 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>The grid view whose columns the popup shows.</summary>
         public GridView View { get { return view; } set { view = value ?? new GridView(); Changed(); } }
         public int GetIndexByKeyValue(object keyValue) { return IndexOfKey(keyValue); }
-        internal override void AssignCore(RepositoryItem item)
+        public override void Assign(RepositoryItem item)
         {
-            base.AssignCore(item);
+            base.Assign(item);
             var g = item as RepositoryItemGridLookUpEdit;
             if (g != null) View = g.View;
         }

@@ -122,13 +122,13 @@ namespace DevExpress.XtraGrid.Views.Base
         public event RowObjectEventHandler RowUpdated;
         public event RowAllowEventHandler BeforeLeaveRow;
         public event EventHandler ColumnFilterChanged;
+        public event EventHandler RowCountChanged;
+        public event Grid.InitNewRowEventHandler InitNewRow;
 
         internal virtual bool Editable { get { return true; } }
         internal virtual bool ShowFilterRow { get { return false; } }
         internal virtual bool ShowNewItemRow { get { return false; } }
         internal virtual int IndicatorSize { get { return 24; } }
-        internal virtual void OnRowCountChanged() { }
-        internal virtual void OnInitNewRow(int rowHandle) { }
         internal virtual string IndicatorText(int rowHandle) { return ""; }
         internal virtual IEnumerable<Tuple<GridColumn, AppearanceObject, bool, object>> StyleConditions { get { yield break; } }
 
@@ -248,7 +248,7 @@ namespace DevExpress.XtraGrid.Views.Base
             focused = GridControl.NewItemRowHandle;
             Redraw();
             MoveFocus(rows.Count - 1, false);
-            OnInitNewRow(rows.Count - 1);
+            if (InitNewRow != null) InitNewRow(this, new Grid.InitNewRowEventArgs(rows.Count - 1));
             DrawRow(rows.Count - 1);
         }
 
@@ -368,7 +368,7 @@ namespace DevExpress.XtraGrid.Views.Base
             int oldCount = rows.Count;
             object oldItem = GetRow(focused);
             rows = Filtered(source.Cast<object>()).ToList();
-            if (rows.Count != oldCount) OnRowCountChanged();
+            if (rows.Count != oldCount && RowCountChanged != null) RowCountChanged(this, EventArgs.Empty);
             object want = source.Position >= 0 && source.Position < source.Count ? source.Current : oldItem;
             int h = rows.IndexOf(want);
             if (h < 0) h = rows.IndexOf(oldItem);
@@ -470,7 +470,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     dgv.Rows[i].DefaultCellStyle.BackColor = Color.LightYellow;
                     dgv.Rows[i].HeaderCell.Value = "\u25BD";
                 }
-                for (int h = 0; h < rows.Count; h++) dgv.Rows.Add();
+                if (rows.Count > 0) dgv.Rows.Add(rows.Count);
                 for (int h = 0; h < rows.Count; h++) DrawRow(h);
                 if (ShowNewItemRow)
                 {
@@ -795,7 +795,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         internal RowIndicatorCustomDrawEventArgs(int rowHandle) { RowHandle = rowHandle; Info = new IndicatorObjectInfoArgs(true); }
         public int RowHandle { get; }
         public IndicatorObjectInfoArgs Info { get; }
-        public bool Handled { get; set; }
     }
     public delegate void RowIndicatorCustomDrawEventHandler(object sender, RowIndicatorCustomDrawEventArgs e);
 
@@ -827,8 +826,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         public DrawFocusRectStyle FocusRectStyle { get; set; }
         public string ViewCaption { get; set; }
         public event RowIndicatorCustomDrawEventHandler CustomDrawRowIndicator;
-        public event InitNewRowEventHandler InitNewRow;
-        public event EventHandler RowCountChanged;
 
         internal override bool Editable { get { return OptionsBehavior.Editable && !OptionsBehavior.ReadOnly; } }
         internal override bool ShowFilterRow { get { return OptionsView.ShowAutoFilterRow; } }
@@ -846,8 +843,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
         internal void SetLookupText(string text, string displayMember) { lookupText = text ?? ""; lookupMember = displayMember ?? ""; Rebuild(); }
         internal override string LookupCriteria { get { return lookupText == "" || lookupMember == "" && Columns.Count == 0 ? "" : OnCreateLookupDisplayFilter(lookupText, lookupMember); } }
-        internal override void OnRowCountChanged() { if (RowCountChanged != null) RowCountChanged(this, EventArgs.Empty); }
-        internal override void OnInitNewRow(int rowHandle) { if (InitNewRow != null) InitNewRow(this, new InitNewRowEventArgs(rowHandle)); }
         internal override string IndicatorText(int rowHandle)
         {
             var e = new RowIndicatorCustomDrawEventArgs(rowHandle);
