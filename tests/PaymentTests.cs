@@ -65,7 +65,7 @@ namespace Tests
             items(f).First(i => i.Text.Replace("&", "") == caption && i.Owner.Visible && i.Visible).PerformClick();
         }
 
-        // A value entered into an editor as a user does: the editor gets it, then focus moves on to another editor.
+        // A value entered into an editor as a user does: the editor has the focus and gets it.
         static void Enter(Form f, string editor, object value)
         {
             Func<Control, IEnumerable<BaseEdit>> edits = null;
@@ -73,7 +73,6 @@ namespace Tests
             var e = Field<BaseEdit>(f, editor);
             e.Focus();
             e.EditValue = value;
-            edits(f).First(o => o != e && o.Visible && o.Enabled).Focus();
         }
 
         // A fresh payment of customer C003 in cash, saved through the screen; returns its number.

@@ -29,7 +29,7 @@ namespace DevExpress.XtraBars
     /// <summary>A command shown by every bar or menu that links it; its state shows in all of them.</summary>
     public abstract class BarItem : Component
     {
-        readonly List<ToolStripItem> shown = new List<ToolStripItem>();
+        internal readonly List<ToolStripItem> shown = new List<ToolStripItem>();
         string caption = ""; Image glyph; BarItemVisibility visibility; bool enabled = true;
 
         public string Caption { get { return caption; } set { caption = value ?? ""; Update(); } }
@@ -49,7 +49,7 @@ namespace DevExpress.XtraBars
         internal ToolStripItem CreateToolItem(bool inMenu)
         {
             ToolStripItem t = inMenu ? new ToolStripMenuItem() : CreateBarItem();
-            t.Click += (s, e) => { if (!(t is ToolStripSplitButton)) PerformClick(); };
+            t.Click += (s, e) => { if (!(t is ToolStripSplitButton)) { DevExpress.XtraEditors.BaseEdit.PostActive(t.Owner); PerformClick(); } };
             if (!inMenu && Alignment == BarItemLinkAlignment.Right) t.Alignment = ToolStripItemAlignment.Right;
             shown.Add(t);
             Apply(t);
@@ -68,14 +68,28 @@ namespace DevExpress.XtraBars
 
     public class BarButtonItem : BarItem
     {
-        public BarButtonStyle ButtonStyle { get; set; }
-        public PopupMenu DropDownControl { get; set; }
+        BarButtonStyle buttonStyle; PopupMenu dropDown;
+        public BarButtonStyle ButtonStyle { get { return buttonStyle; } set { buttonStyle = value; Rebuild(); } }
+        public PopupMenu DropDownControl { get { return dropDown; } set { dropDown = value; Rebuild(); } }
+        /// <summary>A style or menu set after the bar is built replaces the shown button by the new kind.</summary>
+        void Rebuild()
+        {
+            foreach (ToolStripItem t in shown.ToArray())
+            {
+                ToolStrip o = t.Owner;
+                if (o == null || t is ToolStripMenuItem || t.IsDisposed) continue;
+                int i = o.Items.IndexOf(t);
+                shown.Remove(t);
+                o.Items.Insert(i, CreateToolItem(false));
+                o.Items.Remove(t);
+            }
+        }
         /// <summary>A drop-down button: its main part raises ItemClick, its arrow opens the popup menu's items.</summary>
         internal override ToolStripItem CreateBarItem()
         {
             if (ButtonStyle != BarButtonStyle.DropDown || DropDownControl == null) return new ToolStripButton();
             var split = new ToolStripSplitButton();
-            split.ButtonClick += (s, e) => PerformClick();
+            split.ButtonClick += (s, e) => { DevExpress.XtraEditors.BaseEdit.PostActive(split.Owner); PerformClick(); };
             split.DropDownOpening += (s, e) => DropDownControl.Fill(split.DropDownItems);
             DropDownControl.Fill(split.DropDownItems);
             return split;

@@ -94,6 +94,14 @@ namespace DevExpress.XtraEditors
             finally { settingText = false; }
         }
 
+        /// <summary>Posts the focused editor of the owner's form to its row, as a click on a bar item does.</summary>
+        internal static void PostActive(Control owner)
+        {
+            Form f = owner == null ? null : owner.FindForm();
+            for (Control c = f == null ? null : f.ActiveControl; c != null; c = c.Parent)
+                if (c is BaseEdit) { ((BaseEdit)c).CommitText(); ((BaseEdit)c).PushToSource(); return; }
+        }
+
         /// <summary>Writes EditValue back to the bound row when it differs from the row's value.</summary>
         internal void PushToSource()
         {
