@@ -322,6 +322,26 @@ namespace Tests
         }
 
         [Fact]
+        public void TopVoucherIsRevisedFromTheReviseDropDown()
+        {
+            string id = Stored(true, "C002", 1000m, "GIRO");
+            Scalar("CALL ValidateTrx('fa_pyc_top', 'pyc_id', @p0, 'ADMIN', '')", id);
+            LogIn("ADMIN");
+            using (var frm = new frmFaPycTop())
+            {
+                frm.Show();
+                Current(frm, "trPycTopBindingSource", id);
+                Func<Control, IEnumerable<ToolStripSplitButton>> splits = null;
+                splits = c => c.Controls.OfType<ToolStrip>().SelectMany(t => t.Items.OfType<ToolStripSplitButton>()).Concat(c.Controls.Cast<Control>().SelectMany(splits));
+                ToolStripItem voucher = splits(frm).First(b => b.Text == "Revisi").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == "Faktur/Voucher");
+                var said = Ui.Answer(() => Dialogs.Answer(voucher.PerformClick, new Dictionary<string, Func<Form, bool>> {
+                    { "Form", d => InputBox(d, "voucher salah") } }), "Yes", "OK");
+                Assert.Equal(new[] { "Revisi VOUCHER Nota No." + id + "?", "Nota berhasil direvisi!" }, said);
+            }
+            Assert.Equal("1|ADMIN|voucher salah", Scalar("SELECT CONCAT_WS('|', is_revise, revise_use_id, revise_reason) FROM fa_pyc_top WHERE pyc_id = @p0 AND valid_use_id IS NULL", id));
+        }
+
+        [Fact]
         public void MethodShowsItsFieldsAndFiltersTheCashBankList()
         {
             LogIn("ADMIN");
