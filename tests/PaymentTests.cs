@@ -171,6 +171,7 @@ namespace Tests
                 Assert.Single(said);
                 Assert.Equal("Jumlah bayar faktur " + inv + " harus lebih dari 0 dan paling banyak 950000.00!", said[0]);
                 Assert.Equal(400000m, Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewList").GetFocusedRowCellValue("amt"));
+                Assert.Equal(400000m, Field<BaseEdit>(frm, "amtCalcEdit").EditValue);
                 Assert.Equal(400000m, Scalar("SELECT amt FROM fa_pyc WHERE pyc_id = @p0", id));
                 Assert.Equal(400000m, Scalar("SELECT amt FROM fa_pyc_c WHERE pyc_id = @p0 AND arn_id = @p1", id, inv));
             }

@@ -42,6 +42,7 @@ namespace DevExpress.XtraEditors
             box.Click += (s, e) => OnBoxClick();
             box.Leave += (s, e) => { CommitText(); UpdateText(); };
             box.Validated += (s, e) => PushToSource();
+            DataBindings.CollectionChanged += (s, e) => { var bs = e.Element is Binding ? ((Binding)e.Element).DataSource as BindingSource : null; if (bs != null && e.Action == CollectionChangeAction.Add) bs.ListChanged += OnBoundListChanged; };
             Size = new Size(100, 20);
             ApplyProperties();
         }
@@ -100,6 +101,14 @@ namespace DevExpress.XtraEditors
             Form f = owner == null ? null : owner.FindForm();
             for (Control c = f == null ? null : f.ActiveControl; c != null; c = c.Parent)
                 if (c is BaseEdit) { ((BaseEdit)c).CommitText(); ((BaseEdit)c).PushToSource(); return; }
+        }
+
+        /// <summary>Reads the bound row again when it is changed elsewhere (e.g. read back after a save).</summary>
+        void OnBoundListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (box.Focused || (e.ListChangedType != ListChangedType.ItemChanged && e.ListChangedType != ListChangedType.Reset)) return;
+            foreach (Binding b in DataBindings)
+                if (b.DataSource == sender && b.PropertyName == "EditValue" && b.BindingManagerBase != null && b.BindingManagerBase.Count > 0) b.ReadValue();
         }
 
         /// <summary>Writes EditValue back to the bound row when it differs from the row's value.</summary>
