@@ -180,13 +180,11 @@ namespace Tests
         [Fact]
         public void AdjustmentRowIsSavedWhenCommitted_AndTheHeaderSumsIt()
         {
-            string id = Stored(false, "C004", 1000m);
             LogIn("ADMIN");
             using (var frm = new frmFaPyc())
             {
                 frm.Show();
-                Current(frm, "trPycBindingSource", id);
-                Bar(frm, "Lihat");
+                string id = NewPayment(frm);
                 var grid = Field<Control>(frm, "gridControlAdjust");
                 var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust");
                 Field<DevExpress.XtraTab.XtraTabControl>(frm, "xtraTabChild").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(frm, "xtraTabPageAdjust");
@@ -196,8 +194,8 @@ namespace Tests
                 Assert.Empty(Ui.Answer(() => Navigator(grid, DevExpress.XtraEditors.NavigatorButtonType.EndEdit)));
 
                 Assert.Equal(250m, Scalar("SELECT amt FROM fa_pyc_a WHERE pyc_id = @p0 AND acc_id = '4.210'", id));
-                Assert.Equal("250.00|750.00", Scalar("SELECT CONCAT_WS('|', amt_a, amt) FROM fa_pyc WHERE pyc_id = @p0", id));
-                Assert.Equal(750m, Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewList").GetFocusedRowCellValue("amt"));
+                Assert.Equal("250.00|-250.00", Scalar("SELECT CONCAT_WS('|', amt_a, amt) FROM fa_pyc WHERE pyc_id = @p0", id));
+                Assert.Equal(-250m, Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewList").GetFocusedRowCellValue("amt"));
             }
         }
 

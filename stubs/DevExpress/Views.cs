@@ -302,10 +302,13 @@ namespace DevExpress.XtraGrid.Views.Base
             : typeof(BindingSource).GetMethod("ResetList", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
         BindingSource parent; object resolvedFor;
         static object Current(BindingSource b) { return b.Position >= 0 && b.Position < b.Count ? b.Current : null; }
-        /// <summary>Mono's BindingSource keeps a relation's child list of the parent row it started on: re-resolve it when the parent row changes.</summary>
+        /// <summary>Mono's BindingSource keeps a relation's child list of the parent row it started on: re-resolve it when the parent row
+        /// changes, or when the current parent row itself changes (its key is set by a save).</summary>
         void OnParentMoved(object sender, EventArgs e)
         {
-            if (ReferenceEquals(Current(parent), resolvedFor)) return;
+            var lc = e as ListChangedEventArgs;
+            bool edited = lc != null && lc.ListChangedType == ListChangedType.ItemChanged && lc.NewIndex == parent.Position;
+            if (!edited && ReferenceEquals(Current(parent), resolvedFor)) return;
             resolvedFor = Current(parent);
             try { ResetList.Invoke(source, null); } catch (System.Reflection.TargetInvocationException) { }
         }
