@@ -22,16 +22,7 @@ namespace Tests
             _system.CreateConnection();
         }
 
-        static object Scalar(string sql, params object[] args)
-        {
-            using (var con = new MySqlConnection(Db))
-            using (var cmd = new MySqlCommand(sql, con))
-            {
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql, params object[] args) => Sql.Scalar(Db, sql, args);
 
         static string Unique(string prefix) { return prefix + DateTime.Now.Ticks % 1000000000; }
 

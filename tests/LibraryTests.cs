@@ -26,16 +26,7 @@ namespace Tests
         const BindingFlags Hidden = BindingFlags.NonPublic | BindingFlags.Instance;
         static readonly string Stamp = Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        static object Scalar(string sql, params object[] p)
-        {
-            using (var con = new MySqlConnection(Db))
-            using (var cmd = new MySqlCommand(sql, con))
-            {
-                for (int i = 0; i < p.Length; i++) cmd.Parameters.AddWithValue("@p" + i, p[i]);
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql, params object[] args) => Sql.Scalar(Db, sql, args);
 
         static string TempDir() => Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "lib-" + Guid.NewGuid().ToString("N"))).FullName;
 

@@ -29,8 +29,7 @@ namespace Tests
             }
         }
 
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static T Field<T>(object o, string name) => Ui.Field<T>(o, name);
 
         // Posts to the web server stand-in as Net does; returns the number of rows it answered with.
         static int Post(string page, string action, params string[] fields)

@@ -9,8 +9,7 @@ namespace Tests
 {
     public class LogoTests
     {
-        static T Field<T>(object o, string name) =>
-            (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        static T Field<T>(object o, string name) => Ui.Field<T>(o, name);
 
         [Fact]
         public void ChosenImageIsSavedAndShownByANewWindow_NonImageIsRefused()

@@ -19,16 +19,7 @@ namespace Tests
         const string Db = "server=127.0.0.1;port=3308;user id=sybevan;password=sybevan;database=sybevan_sys";
         static long seq = DateTime.Now.Ticks;
 
-        static object Scalar(string sql, params object[] p)
-        {
-            using (var con = new MySqlConnection(Db))
-            using (var cmd = new MySqlCommand(sql, con))
-            {
-                for (int i = 0; i < p.Length; i++) cmd.Parameters.AddWithValue("@p" + i, p[i]);
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql, params object[] args) => Sql.Scalar(Db, sql, args);
 
         static string NewId() => "m" + Interlocked.Increment(ref seq);
         static string LastPeriod() => (string)Scalar("SELECT DATE_FORMAT(MAX(period), '%Y%m') FROM fa_demo.period");

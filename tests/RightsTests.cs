@@ -24,16 +24,7 @@ namespace Tests
             _system.CreateConnection();
         }
 
-        static object Scalar(string sql, params object[] args)
-        {
-            using (var con = new MySqlConnection(Db))
-            using (var cmd = new MySqlCommand(sql, con))
-            {
-                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
-                con.Open();
-                return cmd.ExecuteScalar();
-            }
-        }
+        static object Scalar(string sql, params object[] args) => Sql.Scalar(Db, sql, args);
 
         static string Unique(string prefix) { return prefix + DateTime.Now.Ticks % 100000000; }
 
@@ -44,15 +35,7 @@ namespace Tests
             return title;
         }
 
-        static T Field<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-                if (f != null) return (T)f.GetValue(o);
-            }
-            throw new MissingFieldException(name);
-        }
+        static T Field<T>(object o, string name) => Ui.Field<T>(o, name);
 
         // Clicks the bar button with this caption, as the user does.
         static void Bar(Form f, string caption)

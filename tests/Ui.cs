@@ -2,12 +2,25 @@ using System;
 using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
+using MySql.Data.MySqlClient;
 
 namespace Tests
 {
-    // Answers the message boxes a job shows, as a user would: the named button is clicked on each, in turn.
+    // What a user reaches on a form: its controls, and the message boxes a job shows (Answer).
     static class Ui
     {
+        // A control or component of a form by its field name, declared on the form or on one of its bases.
+        public static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                if (f != null) return (T)f.GetValue(o);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        // Runs the job and answers its message boxes: the named button is clicked on each, in turn.
         public static List<string> Answer(Action act, params string[] buttons)
         {
             var texts = new List<string>();
@@ -76,6 +89,21 @@ namespace Tests
             foreach (Control c in f.Controls)
                 if (c is Button b && b.Text == "OK") b.PerformClick();
             return true;
+        }
+    }
+
+    // One value from the test database; the arguments are @p0, @p1, ...
+    static class Sql
+    {
+        public static object Scalar(string connection, string sql, params object[] args)
+        {
+            using (var con = new MySqlConnection(connection))
+            using (var cmd = new MySqlCommand(sql, con))
+            {
+                for (int i = 0; i < args.Length; i++) cmd.Parameters.AddWithValue("@p" + i, args[i]);
+                con.Open();
+                return cmd.ExecuteScalar();
+            }
         }
     }
 }
