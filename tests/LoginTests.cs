@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Reflection;
 using System.Windows.Forms;
@@ -100,16 +102,52 @@ namespace Tests
         }
 
         [Fact]
-        public void DecliningTheTermsClosesLogin()
+        public void DecliningTheTermsEndsLoginsDialog_AlsoWhenAMessageFollows()
         {
             Login login = Open();
             DialogResult res = DialogResult.None;
-            Dialogs.Answer(() => res = login.ShowDialog(), new Dictionary<string, Func<Form, bool>> {
+            // doLogin goes on after closing Login (backup point, hardware, user log, idle connections); each may show a message.
+            login.Disposed += (s, e) => MessageBox.Show("Informasi");
+            bool stuck = false;
+            int ticks = 0;
+            var watch = new Timer { Interval = 100 };
+            watch.Tick += (s, e) => { if (login.IsDisposed && ++ticks == 50) { stuck = true; EndModalLoop(); } };
+            watch.Start();
+            Ui.Answer(() => Dialogs.Answer(() => res = login.ShowDialog(), new Dictionary<string, Func<Form, bool>> {
                 { "Login", f => Type(f, "SPV", "spv") },
-                { "frmTermCondition", f => Dialogs.Click(f, "btnDecline") } });
+                { "frmTermCondition", f => Dialogs.Click(f, "btnDecline") } }));
+            watch.Dispose();
 
+            Assert.False(stuck, "Login's dialog did not end");
             Assert.NotEqual(DialogResult.OK, res);
             Assert.True(login.IsDisposed);
+        }
+
+        // Mono: ends the current modal loop, whose dialog's window is gone, by a WM_QUIT for a live window.
+        static void EndModalLoop()
+        {
+            Type thread = typeof(Application).GetNestedType("MWFThread", BindingFlags.NonPublic);
+            var context = (ApplicationContext)thread.GetProperty("Context").GetValue(thread.GetProperty("Current").GetValue(null));
+            var live = new Form();
+            IntPtr window = live.Handle;
+            context.MainForm = live;
+            context.ExitThread();
+        }
+
+        [Fact]
+        public void PendingDatabaseUpdate_LoginStartsMeldano()
+        {
+            Login login = Open();
+            Scalar("UPDATE sy_update SET db_finish = 0 WHERE id = 'U0001'");
+            var said = Ui.Answer(() => Dialogs.Answer(() => login.ShowDialog(), new Dictionary<string, Func<Form, bool>>()));
+            System.Threading.Thread.Sleep(2000);
+            // meldano.exe processes still running by then (one that cannot load its assemblies has ended).
+            Process[] meldano = Process.GetProcesses().Where(p => { try { return File.ReadAllText("/proc/" + p.Id + "/cmdline").Contains("meldano.exe\0/frm\0/ExecuteSQL"); } catch (IOException) { return false; } }).ToArray();
+            foreach (Process p in meldano) p.Kill();
+            Scalar("UPDATE sy_update SET db_finish = db_count");
+
+            Assert.Contains("New Update Available :\r\n- DB Query\t\t: U0001\r\n", said);
+            Assert.Single(meldano);
         }
 
         [Fact]
@@ -161,7 +199,7 @@ namespace Tests
         }
 
         [Fact]
-        public void SyUpdate_DownloadSaveThenDownloadFromServer_GivesTheServersBytes()
+        public void SyUpdate_DownloadSaveDownloadFromServerInstall_GivesTheServersBytesAndEndsTheWindow()
         {
             string url = Net.tunnel + "files/FA-1.1.0.0.zip";
             Scalar("REPLACE INTO sy_version (id, mod_id, sub_mod, version, url) VALUES ('T-SYUPD', 'FA', 'syupd-test.exe', '1.1.0.0', @p)", url);
@@ -171,25 +209,29 @@ namespace Tests
             string inet = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "syupd-inet-" + Guid.NewGuid())).FullName;
             string ls = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "syupd-ls-" + Guid.NewGuid())).FullName;
 
-            // The card's action button: Download.INET, then Save once the download is done; Download.LS on a second opening.
+            // The card's action button: Download.INET, then Save once the download is done; Download.LS on a second opening,
+            // then Install, which hands the package to the shell and ends the window.
             var clicked = new List<string>();
+            var results = new List<DialogResult>();
             Func<Form, bool> card = f =>
             {
                 DataRow row = Field<DataSet>(f, "sysDataSet").Tables["sy_update"].Rows[0];
                 string action = row["action"].ToString();
-                if (action == "Install" || row["status"].ToString().StartsWith("Gagal")) { f.Close(); return true; }
+                if (action == "Install" && clicked.Count < 3 || row["status"].ToString().StartsWith("Gagal")) { f.Close(); return true; }
                 if (action == "Download.INET" && row["status"] != DBNull.Value) return false;  // downloading
                 clicked.Add(action);
-                f.GetType().GetMethod("repBtnAction_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null });
+                try { f.GetType().GetMethod("repBtnAction_ButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(f, new object[] { null, null }); }
+                catch (TargetInvocationException x) { clicked.Add(x.InnerException.Message); }
                 return false;
             };
             foreach (string folder in new[] { inet, ls })
                 using (var frm = new sy_update("FA", "syupd-test.exe", "", "1.0.0.0", "1.1.0.0", url))
-                    Dialogs.Answer(() => frm.ShowDialog(), new Dictionary<string, Func<Form, bool>> {
+                    Dialogs.Answer(() => results.Add(frm.ShowDialog()), new Dictionary<string, Func<Form, bool>> {
                         { "sy_update", card }, { "DialogForm", f => Dialogs.PickFolder(f, folder) } });
 
             byte[] served = new WebClient().DownloadData(url);
-            Assert.Equal(new[] { "Download.INET", "Save", "Download.LS" }, clicked);
+            Assert.Equal(new[] { "Download.INET", "Save", "Download.LS", "Install" }, clicked);
+            Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Yes }, results.ToArray());
             Assert.Equal(served, Scalar("SELECT bin_data FROM sy_version WHERE id = 'T-SYUPD'"));
             Assert.Equal(served, File.ReadAllBytes(Path.Combine(inet, "FA-1.1.0.0.zip")));
             Assert.Equal(served, File.ReadAllBytes(Path.Combine(ls, "FA-1.1.0.0.zip")));

@@ -1475,7 +1475,7 @@ namespace sybevan
 
 		public static void runApp(string fileLocation, string argument)
 		{
-			Process.Start(fileLocation, argument);
+			Process.Start(fileLocation.Replace('\\', Path.DirectorySeparatorChar), argument);
 		}
 
 		public static void runMysql(string argument)

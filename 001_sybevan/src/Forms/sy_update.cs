@@ -186,7 +186,7 @@ namespace sybevan.Forms
                     {
                         DialogResult = DialogResult.Yes;
                         this.Close();
-                        _system.runApp(r["save"].ToString(), "");
+                        _system.runApp("explorer.exe", "\"" + r["save"].ToString() + "\"");
                         break;
                     }
             }
