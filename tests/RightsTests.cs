@@ -126,6 +126,38 @@ namespace Tests
         }
 
         [Fact]
+        public void UndoWithTheCursorStillInTheRemark_ShowsAndKeepsTheStoredRemark()
+        {
+            string title = NewTitle();
+            using (var frm = new frmSyTitle("FA"))
+            {
+                frm.Show();
+                var list = Field<BindingSource>(frm, "SyTitleBindingSource");
+                list.Position = list.Find("title", title);
+                Bar(frm, "Lihat");
+                Type(frm, "memoEdit2", "diketik");
+                Bar(frm, "Undo");
+                Assert.Equal("uji", Field<Control>(frm, "memoEdit2").Text);
+                Bar(frm, "Simpan");
+            }
+            Assert.Equal("uji", Scalar("SELECT remark FROM sy_title WHERE mod_id = 'FA' AND title = @p0", title));
+        }
+
+        [Fact]
+        public void TitleAddedInTheDatabase_AppearsAfterRefresh()
+        {
+            using (var frm = new frmSyTitle("FA"))
+            {
+                frm.Show();
+                string title = NewTitle();
+                var list = Field<BindingSource>(frm, "SyTitleBindingSource");
+                Assert.True(list.Find("title", title) < 0);
+                Bar(frm, "Refresh");
+                Assert.True(list.Find("title", title) >= 0);
+            }
+        }
+
+        [Fact]
         public void MenuRightTickedAndSavedForATitle_GivesItsUserReadAccess()
         {
             string title = NewTitle(), user = Unique("U7-");

@@ -106,7 +106,7 @@ namespace DevExpress.XtraEditors
         /// <summary>Reads the bound row again when it is changed elsewhere (e.g. read back after a save).</summary>
         void OnBoundListChanged(object sender, ListChangedEventArgs e)
         {
-            if (box.Focused || (e.ListChangedType != ListChangedType.ItemChanged && e.ListChangedType != ListChangedType.Reset)) return;
+            if (e.ListChangedType != ListChangedType.ItemChanged && e.ListChangedType != ListChangedType.Reset) return;
             foreach (Binding b in DataBindings)
                 if (b.DataSource == sender && b.PropertyName == "EditValue" && b.BindingManagerBase != null && b.BindingManagerBase.Count > 0) b.ReadValue();
         }

@@ -33,6 +33,11 @@ namespace sybevan.Forms
             this.sybevanDataSet.SyTitle.RejectChanges();
         }
 
+        protected override void actRefresh()
+        {
+            this.SyTitleTableAdapter.Fill(this.sybevanDataSet.SyTitle, cmod_id);
+        }
+
         private void simpleButtonMenu_Click(object sender, EventArgs e)
         {
             // Passes the current row's title; with no row, EditValue is null and ToString throws.
