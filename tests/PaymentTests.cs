@@ -190,6 +190,75 @@ namespace Tests
             buttons(grid).First(b => b.Tag is DevExpress.XtraEditors.NavigatorButtonBase && ((DevExpress.XtraEditors.NavigatorButtonBase)b.Tag).ButtonType == type).PerformClick();
         }
 
+        // A key pressed in a grid as the user presses it.
+        internal static void Press(Control grid, Keys key)
+        {
+            DataGridView g = grid.Controls.OfType<DataGridView>().Single();
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new KeyEventArgs(key) });
+        }
+
+        // An adjustment line of the shown payment, typed into the grid's new line.
+        static void NewAdjustment(frmFaPyc frm, string acc_id, string remark, decimal amt)
+        {
+            var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust");
+            Field<DevExpress.XtraTab.XtraTabControl>(frm, "xtraTabChild").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(frm, "xtraTabPageAdjust");
+            Navigator(Field<Control>(frm, "gridControlAdjust"), DevExpress.XtraEditors.NavigatorButtonType.Append);
+            if (acc_id != null) view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colacc_id"), acc_id);
+            view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colremark"), remark);
+            view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colamt2"), amt);
+        }
+
+        [Fact]
+        public void EnterOnAnAdjustmentOfAValidatedPayment_RefusedAndNotCorrected_DropsTheLine()
+        {
+            string id = Stored(false, "C004", 1000m);
+            Scalar("CALL ValidateTrx('fa_pyc', 'pyc_id', @p0, 'ADMIN', '')", id);
+            LogIn("ADMIN");
+            using (var frm = new frmFaPyc())
+            {
+                frm.Show();
+                Current(frm, "trPycBindingSource", id);
+                Bar(frm, "Lihat");
+                NewAdjustment(frm, "4.210", "diskon", 5000m);
+                var said = Ui.Answer(() => Press(Field<Control>(frm, "gridControlAdjust"), Keys.Enter), "No");
+
+                Assert.Equal(new[] { "Nota sudah divalidasi!" + Environment.NewLine + "Koreksi Kembali?" }, said);
+                Assert.Equal(0, Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust").RowCount);
+            }
+            Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM fa_pyc_a WHERE pyc_id = @p0", id));
+        }
+
+        [Fact]
+        public void AccountPickedInTheGridsPopup_IsSetOnTheLine_AlsoAfterTheCellLostTheFocusAndOnALineWithAnAccount()
+        {
+            string id = Stored(false, "C004", 1000m);
+            LogIn("ADMIN");
+            using (var frm = new frmFaPyc())
+            {
+                frm.Show();
+                Current(frm, "trPycBindingSource", id);
+                Bar(frm, "Lihat");
+                NewAdjustment(frm, null, "diskon", 5000m);
+                var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust");
+                DataGridView g = Field<Control>(frm, "gridControlAdjust").Controls.OfType<DataGridView>().Single();
+                foreach (string acc_id in new[] { "4.210", "6.110" })
+                {
+                    g.CurrentCell = g.CurrentRow.Cells[0];
+                    g.BeginEdit(true);
+                    Application.DoEvents();
+                    // No window manager hands the focus to the popup: the cell's editor loses it.
+                    g.Focus();
+                    Application.DoEvents();
+                    var popup = Application.OpenForms.OfType<DevExpress.XtraEditors.Popup.PopupLookUpEditForm>().Single();
+                    DataGridView list = popup.Controls.OfType<DataGridView>().Single();
+                    int row = list.Rows.Cast<DataGridViewRow>().First(r => Equals(((DataRowView)r.Tag)["acc_id"], acc_id)).Index;
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new DataGridViewCellEventArgs(0, row) });
+
+                    Assert.Equal(acc_id, view.GetFocusedDataRow()["acc_id"]);
+                }
+            }
+        }
+
         [Fact]
         public void ReceiptPreviewShowsNumberCustomerTotalAndWords_AndThePrintIsCounted()
         {

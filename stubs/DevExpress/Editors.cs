@@ -234,6 +234,8 @@ namespace DevExpress.XtraEditors
             if (e.KeyCode == Keys.F4 || e.Alt && e.KeyCode == Keys.Down) { ShowPopup(); e.Handled = true; }
         }
         internal override void OnBoxClick() { base.OnBoxClick(); if (!TextEditable) ShowPopup(); }
+        internal PopupBaseForm OpenPopup { get { return Application.OpenForms.OfType<PopupBaseForm>().FirstOrDefault(f => f.OwnerEdit == this && f.Visible); } }
+        protected override void Dispose(bool disposing) { if (disposing && OpenPopup != null) OpenPopup.Close(); base.Dispose(disposing); }
     }
 
     public class DateEdit : PopupBaseEdit

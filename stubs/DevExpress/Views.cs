@@ -97,7 +97,7 @@ namespace DevExpress.XtraGrid.Views.Base
         BindingSource source; bool ownSource;
         List<object> rows = new List<object>();
         int focused = GridControl.InvalidRowHandle;
-        bool rowDirty, syncing, filling, addingNew;
+        bool rowDirty, syncing, filling, addingNew, moving, redrawLate;
         readonly Dictionary<GridColumn, string> autoFilter = new Dictionary<GridColumn, string>();
         string activeFilter = "";
         DataGridView dgv;
@@ -442,7 +442,9 @@ namespace DevExpress.XtraGrid.Views.Base
         internal void Redraw()
         {
             if (dgv == null || InitCount > 0) return;
-            CloseInplace(false);
+            if (moving) { redrawLate = true; return; }
+            redrawLate = false;
+            if (!PopupOpen) CloseInplace(false);
             filling = true;
             try
             {
@@ -538,7 +540,7 @@ namespace DevExpress.XtraGrid.Views.Base
 
         void DrawFocus()
         {
-            if (dgv == null || filling || dgv.Columns.Count == 0) return;
+            if (dgv == null || filling || redrawLate || dgv.Columns.Count == 0) return;
             int i = IndexOf(focused);
             filling = true;
             try
@@ -559,7 +561,14 @@ namespace DevExpress.XtraGrid.Views.Base
             if (filling || dgv.CurrentCell == null) return;
             int h = HandleAt(dgv.CurrentCell.RowIndex);
             if (h == focused) return;
-            if (!MoveFocus(h, true)) dgv.BeginInvoke((Action)DrawFocus);
+            // The grid ends its own move (Enter, an arrow, a click) before its rows are drawn again: leaving the row may
+            // save it, and a refused save may drop the row.
+            bool moved;
+            moving = true;
+            try { moved = MoveFocus(h, true); }
+            finally { moving = false; }
+            if (redrawLate) dgv.BeginInvoke((Action)Redraw);
+            else if (!moved) dgv.BeginInvoke((Action)DrawFocus);
         }
 
         void OnCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
@@ -572,7 +581,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 e.Cancel = true;
                 int col = e.ColumnIndex;
-                dgv.BeginInvoke((Action)(() => { AddNewRow(); int i = IndexOf(focused); if (i >= 0 && dgv.Columns.Count > col) { dgv.CurrentCell = dgv.Rows[i].Cells[col]; ShowEditor(); } }));
+                dgv.BeginInvoke((Action)(() => { if (focused != GridControl.NewItemRowHandle) return; AddNewRow(); int i = IndexOf(focused); if (i >= 0 && dgv.Columns.Count > col) { dgv.CurrentCell = dgv.Rows[i].Cells[col]; ShowEditor(); } }));
                 return;
             }
             if (c.ColumnEdit is RepositoryItemPopupBase) { e.Cancel = true; OpenInplace(h, c, e.ColumnIndex, e.RowIndex); return; }
@@ -711,19 +720,22 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             EditorClassInfo info = EditorRegistrationInfo.Default.Editors[c.ColumnEdit.EditorTypeName];
             if (info == null || info.EditorType == null) return;
+            CloseInplace(false);
             var ed = (BaseEdit)Activator.CreateInstance(info.EditorType);
             ed.Properties.Assign(c.ColumnEdit);
-            ed.EditValue = GetValue(rows[h], c.FieldName);
             ed.Bounds = dgv.GetCellDisplayRectangle(col, rowIndex, false);
             inplace = ed;
             dgv.Controls.Add(ed);
+            ed.EditValue = GetValue(rows[h], c.FieldName);  // in the grid first: a value handler may use the form's binding context
             ed.EditValueChanged += (s, e) => { if (inplace == ed && h < rows.Count) { SetRowCellValue(h, c, ed.EditValue); c.ColumnEdit.RaiseEditValueChanged(ed); } };
-            ed.box.Leave += (s, e) => dgv.BeginInvoke((Action)(() => { if (inplace == ed && !ed.ContainsFocus && !(Form.ActiveForm is XtraEditors.Popup.PopupBaseForm)) CloseInplace(false); }));
+            ed.box.Leave += (s, e) => dgv.BeginInvoke((Action)(() => { if (inplace == ed && !ed.ContainsFocus && !PopupOpen) CloseInplace(false); }));
             ed.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) { CloseInplace(false); dgv.Focus(); } };
             ed.box.Focus();
             var pe = ed as PopupBaseEdit;
             if (pe != null) pe.ShowPopup();
         }
+        /// <summary>The in-grid editor stays open while its popup is, whether or not the popup has the focus.</summary>
+        bool PopupOpen { get { var pe = inplace as PopupBaseEdit; return pe != null && pe.OpenPopup != null; } }
         void CloseInplace(bool commit)
         {
             BaseEdit ed = inplace;

@@ -35,6 +35,7 @@ namespace sybevan.Forms
 
         protected override void actRefresh()
         {
+            this.listSyModuleTableAdapter.Fill(this.sybevanDataSet.ListSyModule);
             this.SyTitleTableAdapter.Fill(this.sybevanDataSet.SyTitle, cmod_id);
         }
 
