@@ -59,7 +59,7 @@ namespace Tests
         }
 
         // A key pressed in a grid as the user presses it.
-        static void Press(GridControl grid, Keys keys)
+        internal static void Press(GridControl grid, Keys keys)
         {
             DataGridView g = grid.Controls.OfType<DataGridView>().Single();
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new KeyEventArgs(keys) });

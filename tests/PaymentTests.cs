@@ -190,13 +190,6 @@ namespace Tests
             buttons(grid).First(b => b.Tag is DevExpress.XtraEditors.NavigatorButtonBase && ((DevExpress.XtraEditors.NavigatorButtonBase)b.Tag).ButtonType == type).PerformClick();
         }
 
-        // A key pressed in a grid as the user presses it.
-        internal static void Press(Control grid, Keys key)
-        {
-            DataGridView g = grid.Controls.OfType<DataGridView>().Single();
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(g, new object[] { new KeyEventArgs(key) });
-        }
-
         // An adjustment line of the shown payment, typed into the grid's new line.
         static void NewAdjustment(frmFaPyc frm, string acc_id, string remark, decimal amt)
         {
@@ -220,7 +213,7 @@ namespace Tests
                 Current(frm, "trPycBindingSource", id);
                 Bar(frm, "Lihat");
                 NewAdjustment(frm, "4.210", "diskon", 5000m);
-                var said = Ui.Answer(() => Press(Field<Control>(frm, "gridControlAdjust"), Keys.Enter), "No");
+                var said = Ui.Answer(() => GridTests.Press(Field<DevExpress.XtraGrid.GridControl>(frm, "gridControlAdjust"), Keys.Enter), "No");
 
                 Assert.Equal(new[] { "Nota sudah divalidasi!" + Environment.NewLine + "Koreksi Kembali?" }, said);
                 Assert.Equal(0, Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust").RowCount);

@@ -322,11 +322,11 @@ namespace DevExpress.XtraEditors
             if (Appearance.Font != null) Font = Appearance.Font;
             base.OnLoad(e);
         }
+        bool disposeAfterLoop;
         /// <summary>
         /// A dialog disposed inside its own modal loop is hidden, and disposed once ShowDialog has ended the loop and destroyed
         /// its window: Mono's loop ends on a WM_QUIT once the window is gone, and a message box shown after takes that WM_QUIT.
         /// </summary>
-        bool disposeAfterLoop;
         protected override void Dispose(bool disposing)
         {
             if (disposing && Modal) { disposeAfterLoop = true; Hide(); return; }
