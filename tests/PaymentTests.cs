@@ -99,6 +99,17 @@ namespace Tests
             return ((DataRowView)bs.Current).Row;
         }
 
+        // The screen as ADMIN, showing this payment.
+        static frmFaPyc Shown(string id)
+        {
+            LogIn("ADMIN");
+            var frm = new frmFaPyc();
+            frm.Show();
+            Current(frm, "trPycBindingSource", id);
+            Bar(frm, "Lihat");
+            return frm;
+        }
+
         // Clicks the editor button with this tag (the customer editor's ARN button).
         static void EditorButton(Form f, string editor, string tag)
         {
@@ -206,12 +217,8 @@ namespace Tests
         {
             string id = Stored(false, "C004", 1000m);
             Scalar("CALL ValidateTrx('fa_pyc', 'pyc_id', @p0, 'ADMIN', '')", id);
-            LogIn("ADMIN");
-            using (var frm = new frmFaPyc())
+            using (var frm = Shown(id))
             {
-                frm.Show();
-                Current(frm, "trPycBindingSource", id);
-                Bar(frm, "Lihat");
                 NewAdjustment(frm, "4.210", "diskon", 5000m);
                 var said = Ui.Answer(() => GridTests.Press(Field<DevExpress.XtraGrid.GridControl>(frm, "gridControlAdjust"), Keys.Enter), "No");
 
@@ -225,12 +232,8 @@ namespace Tests
         public void AccountPickedInTheGridsPopup_IsSetOnTheLine_AlsoAfterTheCellLostTheFocusAndOnALineWithAnAccount()
         {
             string id = Stored(false, "C004", 1000m);
-            LogIn("ADMIN");
-            using (var frm = new frmFaPyc())
+            using (var frm = Shown(id))
             {
-                frm.Show();
-                Current(frm, "trPycBindingSource", id);
-                Bar(frm, "Lihat");
                 NewAdjustment(frm, null, "diskon", 5000m);
                 var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust");
                 DataGridView g = Field<Control>(frm, "gridControlAdjust").Controls.OfType<DataGridView>().Single();
@@ -249,6 +252,27 @@ namespace Tests
 
                     Assert.Equal(acc_id, view.GetFocusedDataRow()["acc_id"]);
                 }
+            }
+        }
+
+        [Fact]
+        public void KeyTypedIntoTheNewItemRow_IsTheFirstCharacterOfTheNewLine()
+        {
+            string id = Stored(false, "C004", 1000m);
+            using (var frm = Shown(id))
+            {
+                Field<DevExpress.XtraTab.XtraTabControl>(frm, "xtraTabChild").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(frm, "xtraTabPageAdjust");
+                Application.DoEvents();
+                DataGridView g = Field<Control>(frm, "gridControlAdjust").Controls.OfType<DataGridView>().Single();
+                g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.Tag == Field<object>(frm, "colremark"));
+                // The key as Mono's grid gets it from the window: its key-down, then its character.
+                MethodInfo key = typeof(Control).GetMethod("ProcessKeyMessage", BindingFlags.NonPublic | BindingFlags.Instance);
+                key.Invoke(g, new object[] { Message.Create(g.Handle, 0x100, (IntPtr)(int)Keys.O, IntPtr.Zero) });
+                key.Invoke(g, new object[] { Message.Create(g.Handle, 0x102, (IntPtr)'o', IntPtr.Zero) });
+                Application.DoEvents();
+                g.EndEdit();
+
+                Assert.Equal("o", Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust").GetFocusedDataRow()["remark"]);
             }
         }
 
@@ -319,12 +343,8 @@ namespace Tests
             string id = Stored(false, "C004", 1000m);
             Scalar("INSERT INTO fa_pyc_a (pyc_id, acc_id, remark, amt) VALUES (@p0, '6.110', 'biaya bank', 100)", id);
             Scalar("CALL ValidateTrx('fa_pyc', 'pyc_id', @p0, 'ADMIN', '')", id);
-            LogIn("ADMIN");
-            using (var frm = new frmFaPyc())
+            using (var frm = Shown(id))
             {
-                frm.Show();
-                Current(frm, "trPycBindingSource", id);
-                Bar(frm, "Lihat");
                 var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust");
                 Field<DevExpress.XtraTab.XtraTabControl>(frm, "xtraTabChild").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(frm, "xtraTabPageAdjust");
                 view.FocusedRowHandle = 0;

@@ -98,6 +98,7 @@ namespace DevExpress.XtraGrid.Views.Base
         List<object> rows = new List<object>();
         int focused = GridControl.InvalidRowHandle;
         bool rowDirty, syncing, filling, addingNew, moving, redrawLate;
+        string typedNew;  // while the new-item row's line is being added: the keys typed into it, its first characters
         readonly Dictionary<GridColumn, string> autoFilter = new Dictionary<GridColumn, string>();
         string activeFilter = "";
         DataGridView dgv;
@@ -422,7 +423,9 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.CellFormatting += OnCellFormatting;
             dgv.CellPainting += OnCellPainting;
             dgv.KeyDown += OnGridKeyDown;
+            dgv.KeyPress += OnGridKeyPress;
             dgv.KeyUp += OnGridKeyUp;
+            dgv.EditingControlShowing += OnEditingControlShowing;
         }
         void UnhookGrid()
         {
@@ -434,7 +437,9 @@ namespace DevExpress.XtraGrid.Views.Base
             dgv.CellFormatting -= OnCellFormatting;
             dgv.CellPainting -= OnCellPainting;
             dgv.KeyDown -= OnGridKeyDown;
+            dgv.KeyPress -= OnGridKeyPress;
             dgv.KeyUp -= OnGridKeyUp;
+            dgv.EditingControlShowing -= OnEditingControlShowing;
             dgv = null;
         }
 
@@ -581,7 +586,14 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 e.Cancel = true;
                 int col = e.ColumnIndex;
-                dgv.BeginInvoke((Action)(() => { if (focused != GridControl.NewItemRowHandle) return; AddNewRow(); int i = IndexOf(focused); if (i >= 0 && dgv.Columns.Count > col) { dgv.CurrentCell = dgv.Rows[i].Cells[col]; ShowEditor(); } }));
+                if (typedNew == null) typedNew = "";
+                dgv.BeginInvoke((Action)(() =>
+                {
+                    string typed = typedNew; typedNew = null;
+                    if (focused != GridControl.NewItemRowHandle) return; AddNewRow(); int i = IndexOf(focused); if (i >= 0 && dgv.Columns.Count > col) { dgv.CurrentCell = dgv.Rows[i].Cells[col]; ShowEditor(); }
+                    var box = dgv.EditingControl as TextBox;
+                    if (box != null && !string.IsNullOrEmpty(typed)) { box.Text = typed; box.SelectionStart = typed.Length; }
+                }));
                 return;
             }
             if (c.ColumnEdit is RepositoryItemPopupBase) { e.Cancel = true; OpenInplace(h, c, e.ColumnIndex, e.RowIndex); return; }
@@ -707,6 +719,16 @@ namespace DevExpress.XtraGrid.Views.Base
                 var c = (GridColumn)dgv.CurrentCell.OwningColumn.Tag;
                 if (c.ColumnEdit is RepositoryItemCheckEdit) { OnCellContentClick(dgv, new DataGridViewCellEventArgs(dgv.CurrentCell.ColumnIndex, dgv.CurrentCell.RowIndex)); e.Handled = true; }
             }
+        }
+        void OnGridKeyPress(object sender, KeyPressEventArgs e)
+        {
+            if (typedNew != null && !dgv.IsCurrentCellInEditMode && !char.IsControl(e.KeyChar)) typedNew += e.KeyChar;
+        }
+        // Escape drops Mono's cell editor, and the focus with it: the grid takes the focus back.
+        void OnEditingControlShowing(object sender, DataGridViewEditingControlShowingEventArgs e)
+        {
+            var g = dgv;
+            e.Control.PreviewKeyDown += (s, a) => { if (a.KeyCode == Keys.Escape) g.BeginInvoke((Action)(() => { if (!g.IsCurrentCellInEditMode) g.Focus(); })); };
         }
         void OnGridKeyUp(object sender, KeyEventArgs e)
         {
