@@ -46,6 +46,17 @@ namespace Tests
             find(f).PerformClick();
         }
 
+        // frmSyTitle of module FA, showing this title.
+        static frmSyTitle Shown(string title)
+        {
+            var frm = new frmSyTitle("FA");
+            frm.Show();
+            var list = Field<BindingSource>(frm, "SyTitleBindingSource");
+            list.Position = list.Find("title", title);
+            Bar(frm, "Lihat");
+            return frm;
+        }
+
         // Types into an editor as the user does: the field is entered (leaving the one before it) and its text replaced.
         static void Type(Form f, string edit, string text)
         {
@@ -129,12 +140,8 @@ namespace Tests
         public void UndoWithTheCursorStillInTheRemark_ShowsAndKeepsTheStoredRemark()
         {
             string title = NewTitle();
-            using (var frm = new frmSyTitle("FA"))
+            using (var frm = Shown(title))
             {
-                frm.Show();
-                var list = Field<BindingSource>(frm, "SyTitleBindingSource");
-                list.Position = list.Find("title", title);
-                Bar(frm, "Lihat");
                 Type(frm, "memoEdit2", "diketik");
                 Bar(frm, "Undo");
                 Assert.Equal("uji", Field<Control>(frm, "memoEdit2").Text);
@@ -166,12 +173,8 @@ namespace Tests
             _system.UserTitle = _system.GetUserTitle("FA", user);
             Assert.False(_system.GetReadAccess("PYC-ADJ"));
 
-            using (var frm = new frmSyTitle("FA"))
+            using (var frm = Shown(title))
             {
-                frm.Show();
-                var list = Field<BindingSource>(frm, "SyTitleBindingSource");
-                list.Position = list.Find("title", title);
-                Bar(frm, "Lihat");
                 Dialog(() => Field<Button>(frm, "simpleButtonMenu").PerformClick(), d =>
                 {
                     Assert.Equal("Hak Akses Menu " + title + " - FA", d.Text);
@@ -237,12 +240,8 @@ namespace Tests
         public void ReportAndJournalRightsSavedFromFrmSyTitle_AreReadBack()
         {
             string title = NewTitle();
-            using (var frm = new frmSyTitle("FA"))
+            using (var frm = Shown(title))
             {
-                frm.Show();
-                var list = Field<BindingSource>(frm, "SyTitleBindingSource");
-                list.Position = list.Find("title", title);
-                Bar(frm, "Lihat");
                 Dialog(() => Field<Button>(frm, "simpleButton2").PerformClick(), d =>
                 {
                     Assert.Equal("Hak Akses Laporan " + title + " - FA", d.Text);
