@@ -100,6 +100,18 @@ namespace Tests
         }
 
         [Fact]
+        public void RightsButtonsWithNoTitleRow_OpenNothing()
+        {
+            using (var frm = new frmSyTitle("ZZ"))
+            {
+                frm.Show();
+                Bar(frm, "Lihat");
+                foreach (string button in new[] { "simpleButtonMenu", "simpleButton2", "simpleButtonJurnal" })
+                    Dialog(() => Field<Button>(frm, button).PerformClick(), d => Assert.True(false, button + " membuka " + d.Text));
+            }
+        }
+
+        [Fact]
         public void TitleAddedThroughFrmSyTitle_IsSavedForTheModule()
         {
             string title = Unique("T7-");

@@ -41,7 +41,8 @@ namespace sybevan.Forms
 
         private void simpleButtonMenu_Click(object sender, EventArgs e)
         {
-            // Passes the current row's title; with no row, EditValue is null and ToString throws.
+            // Passes the current row's title; with no row there is no title, so nothing opens.
+            if (SyTitleBindingSource.Current == null) return;
             Form frm = new frmSyTitleMenu(cmod_id, use_idTextEdit.EditValue.ToString());
             frm.ShowDialog();
 
@@ -60,12 +61,14 @@ namespace sybevan.Forms
 
         private void simpleButton2_Click(object sender, EventArgs e)
         {
+            if (SyTitleBindingSource.Current == null) return;
             Form frm = new frmSyTitleReport(cmod_id, use_idTextEdit.EditValue.ToString());
             frm.ShowDialog();
         }
 
         private void simpleButtonJurnal_Click(object sender, EventArgs e)
         {
+            if (SyTitleBindingSource.Current == null) return;
             Form frm = new frmSyTitleJurnal(cmod_id, use_idTextEdit.EditValue.ToString());
             frm.ShowDialog();
         }
