@@ -205,6 +205,79 @@ namespace Tests
             }
         }
 
+        // The same screen on the variant without a navigator panel. It has no detail grid, so the list's Tag stays null.
+        class WsPaymentForm : frmMasterDetailWsMax
+        {
+            public readonly sybevanDataSet Ds = new sybevanDataSet();
+            readonly FaPycTableAdapter adapter = new FaPycTableAdapter();
+            public bool Printed;
+
+            public WsPaymentForm()
+            {
+                adapter.Fill(Ds.FaPyc, "FA");
+                _bindingSourceParent = new BindingSource(Ds, "FaPyc");
+                _gridviewList = new GridView();
+                splitContainer.Panel1.Controls.Add(new GridControl { Dock = DockStyle.Fill, MainView = _gridviewList, DataSource = _bindingSourceParent });
+                _barList = new Bar(); _barDetail = new Bar();
+                Load += (s, e) => FormLoadEvent();
+            }
+            public SplitPanelVisibility Panels { get { return splitContainer.PanelVisibility; } }
+            public DataRow Current { get { return ((DataRowView)_bindingSourceParent.Current).Row; } }
+            protected override void MyUpdateChanges() { adapter.Update(Ds.FaPyc); }
+            protected override void MyRejectChanges() { Ds.FaPyc.RejectChanges(); }
+            protected override void mPrint() { Printed = true; }
+        }
+
+        [Fact]
+        public void MasterDetailForms_WithoutADetailGrid_SaveAndSavePrintFinish()
+        {
+            string id = Unique("G8-"), id2 = Unique("G8-");
+            try
+            {
+                using (var frm = new WsPaymentForm())
+                {
+                    frm.Show();
+                    frm.ButtonInsert_Click(null, null);
+                    frm.Current["pyc_id"] = id; frm.Current["cus_id"] = "C002";
+                    frm.ButtonSavePrint_Click(null, null);
+                    Assert.True(frm.Printed);
+                    Assert.Equal(SplitPanelVisibility.Panel1, frm.Panels);
+                }
+                using (var frm = new PaymentForm())
+                {
+                    frm.Show();
+                    frm._gridviewList.Tag = null;
+                    frm.ButtonInsert_Click(null, null);
+                    frm.Current["pyc_id"] = id2; frm.Current["cus_id"] = "C002";
+                    Assert.Equal(new[] { "Record Sudah Disimpan! Tambah Record Baru!?" }, Ui.Answer(() => frm.ButtonSave_Click(null, null), "No"));
+                    Assert.Equal(SplitPanelVisibility.Panel1, frm.Panels);
+                }
+                Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM fa_pyc WHERE pyc_id IN (@p0, @p1)", id, id2));
+            }
+            finally { Scalar("DELETE FROM fa_pyc WHERE pyc_id IN (@p0, @p1)", id, id2); }
+        }
+
+        [Fact]
+        public void MasterDetailForm_EmptyList_CancelAndDeleteChangeNothing()
+        {
+            using (var frm = new PaymentForm())
+            {
+                frm.Show();
+                frm._bindingSourceParent.Filter = "pyc_id = ''";
+                Assert.Equal(new[] { "Batal?" }, Ui.Answer(() => frm.ButtonCancel_Click(null, null), "Yes"));
+                frm.ButtonDelete_Click(null, null);
+                Assert.Equal(0, frm._bindingSourceParent.Count);
+                Assert.False(frm.Ds.HasChanges());
+            }
+            using (var frm = new WsPaymentForm())
+            {
+                frm.Show();
+                frm._bindingSourceParent.Filter = "pyc_id = ''";
+                frm.ButtonDelete_Click(null, null);
+                Assert.False(frm.Ds.HasChanges());
+            }
+        }
+
         [DllImport("libX11")]
         static extern int XSetInputFocus(IntPtr display, IntPtr window, int revertTo, IntPtr time);
 

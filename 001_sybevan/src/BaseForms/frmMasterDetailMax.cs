@@ -69,11 +69,14 @@ namespace sybevan.BaseForms
         /// </summary>
         private string GetMyError(MySqlException myEx)
         {
-            MySqlConnection oCon = new MySqlConnection(_system.connectionString);
-            oCon.Open();
-            MySqlCommand oCmd = new MySqlCommand("CALL GetErrMsg()", oCon);
-            string errMsg = (string)oCmd.ExecuteScalar();
-            oCon.Close();
+            string errMsg;
+            using (MySqlConnection oCon = new MySqlConnection(_system.connectionString))
+            {
+                oCon.Open();
+                MySqlCommand oCmd = new MySqlCommand("CALL GetErrMsg()", oCon);
+                errMsg = oCmd.ExecuteScalar() as string;
+                oCon.Close();
+            }
             if (errMsg == null || errMsg == String.Empty)
             {
                 errMsg = myEx.Message.ToString();
@@ -94,7 +97,7 @@ namespace sybevan.BaseForms
         /// <summary>
         /// EndEdit has to run before MyUpdateChanges, or the pending edit of the current row is
         /// left out of the update. On success the grid's error marker is cleared. On a concurrency
-        /// failure it returns false without showing a message.
+        /// failure it shows the failure and returns false.
         /// </summary>
         public bool SaveParent()
         {
@@ -108,16 +111,14 @@ namespace sybevan.BaseForms
             catch (MySqlException myEx)
             {
                 string errMsg = GetMyError(myEx);
-                // This assumes a focused grid row. A failed save with no focused row would throw
-                // here, before the message is shown.
-                _gridviewList.GetFocusedDataRow().RowError = errMsg;
+                if (_gridviewList.GetFocusedDataRow() != null) _gridviewList.GetFocusedDataRow().RowError = errMsg;
                 MessageBox.Show(errMsg, "Update Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 ((DataRowView)this.bindingSourceParent.Current).Row.RowError = errMsg;//--tambahan  
                 return false;
             }
-            catch (DBConcurrencyException)
+            catch (DBConcurrencyException dbEx)
             {
-
+                MessageBox.Show(dbEx.Message, "Update Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
         }
@@ -169,6 +170,7 @@ namespace sybevan.BaseForms
         public void ButtonDelete_Click(object sender, ItemClickEventArgs e)
         {
             int myRow = bindingSourceParent.Position;
+            if (myRow < 0) return;
             bindingSourceParent.RemoveCurrent();
             try
             {
@@ -189,9 +191,10 @@ namespace sybevan.BaseForms
                 }
                 ((DataRowView)this.bindingSourceParent.Current).Row.RowError = String.Empty;
             }
-            catch (DBConcurrencyException)
+            catch (DBConcurrencyException dbEx)
             {
-
+                MessageBox.Show(dbEx.Message, "Hapus Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MyRejectChanges();
             }
         }
 
@@ -208,7 +211,7 @@ namespace sybevan.BaseForms
             else
             {
                 int myRow = bindingSourceParent.Position;
-                DataRow currentRow = ((DataRowView)bindingSourceParent.Current).Row;
+                DataRow currentRow = (bindingSourceParent.Current as DataRowView)?.Row;
 
                 if (myRow >= 0)
                 {
@@ -238,9 +241,10 @@ namespace sybevan.BaseForms
                                 }
                                 ((DataRowView)this.bindingSourceParent.Current).Row.RowError = String.Empty;
                             }
-                            catch (DBConcurrencyException)
+                            catch (DBConcurrencyException dbEx)
                             {
-
+                                MessageBox.Show(dbEx.Message, "Hapus Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                MyRejectChanges();
                             }
 
 
@@ -258,14 +262,14 @@ namespace sybevan.BaseForms
         }
         /// <summary>
         /// After a successful save, an empty grid Tag means the details have no errors. The user is
-        /// then offered a new record; otherwise the form returns to the list. Tag.ToString throws
-        /// when Tag is null.
+        /// then offered a new record; otherwise the form returns to the list. A null Tag counts as
+        /// empty.
         /// </summary>
         public void ButtonSave_Click(object sender, ItemClickEventArgs e)
         {
             if (SaveParent())
             {
-                if (String.IsNullOrEmpty(_gridviewList.Tag.ToString()))
+                if (String.IsNullOrEmpty(_gridviewList.Tag?.ToString()))
                     if (MessageBox.Show("Record Sudah Disimpan! Tambah Record Baru!?", "Informasi", MessageBoxButtons.YesNo) == DialogResult.Yes)
                     {
                         ButtonInsert_Click(null, null);

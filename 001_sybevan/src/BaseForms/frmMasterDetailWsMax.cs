@@ -67,11 +67,14 @@ namespace sybevan.BaseForms
         /// </summary>
         private string GetMyError(MySqlException myEx)
         {
-            MySqlConnection oCon = new MySqlConnection(_system.connectionString);
-            oCon.Open();
-            MySqlCommand oCmd = new MySqlCommand("CALL GetErrMsg()", oCon);
-            string errMsg = (string)oCmd.ExecuteScalar();
-            oCon.Close();
+            string errMsg;
+            using (MySqlConnection oCon = new MySqlConnection(_system.connectionString))
+            {
+                oCon.Open();
+                MySqlCommand oCmd = new MySqlCommand("CALL GetErrMsg()", oCon);
+                errMsg = oCmd.ExecuteScalar() as string;
+                oCon.Close();
+            }
             if (errMsg == null || errMsg == String.Empty)
             {
                 errMsg = myEx.Message.ToString();
@@ -89,8 +92,7 @@ namespace sybevan.BaseForms
         #region Buttons
         /// <summary>
         /// The current edit must be committed before MyUpdateChanges runs. On a MySQL failure the
-        /// database's message is put on both the focused grid row and the current row. A focused
-        /// row is assumed there.
+        /// database's message is put on the focused grid row, if any, and on the current row.
         /// </summary>
         public bool SaveParent()
         {
@@ -104,14 +106,14 @@ namespace sybevan.BaseForms
             catch (MySqlException myEx)
             {
                 string errMsg = GetMyError(myEx);
-                _gridviewList.GetFocusedDataRow().RowError = errMsg;
+                if (_gridviewList.GetFocusedDataRow() != null) _gridviewList.GetFocusedDataRow().RowError = errMsg;
                 MessageBox.Show(errMsg, "Update Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 ((DataRowView)this.bindingSourceParent.Current).Row.RowError = errMsg;//--tambahan  
                 return false;
             }
-            catch (DBConcurrencyException)
+            catch (DBConcurrencyException dbEx)
             {
-
+                MessageBox.Show(dbEx.Message, "Update Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return false;
             }
         }
@@ -153,6 +155,7 @@ namespace sybevan.BaseForms
         public void ButtonDelete_Click(object sender, ItemClickEventArgs e)
         {
             int myRow = bindingSourceParent.Position;
+            if (myRow < 0) return;
             bindingSourceParent.RemoveCurrent();
             try
             {
@@ -173,9 +176,10 @@ namespace sybevan.BaseForms
                 }
                 ((DataRowView)this.bindingSourceParent.Current).Row.RowError = String.Empty;
             }
-            catch (DBConcurrencyException)
+            catch (DBConcurrencyException dbEx)
             {
-
+                MessageBox.Show(dbEx.Message, "Hapus Gagal", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MyRejectChanges();
             }
             splitContainer.PanelVisibility = SplitPanelVisibility.Panel1;
             _barList.Visible = true;
@@ -207,14 +211,14 @@ namespace sybevan.BaseForms
             }
         }
         /// <summary>
-        /// This prints only after a successful save, and only when the detail Tag is empty. Unlike
-        /// ButtonSave_Click, it throws when Tag is null.
+        /// This prints only after a successful save, and only when the detail Tag is null or empty,
+        /// as in ButtonSave_Click.
         /// </summary>
         public void ButtonSavePrint_Click(object sender, ItemClickEventArgs e)
         {
             if (SaveParent())
             {
-                if (String.IsNullOrEmpty(_gridviewList.Tag.ToString()))
+                if (String.IsNullOrEmpty(_gridviewList.Tag?.ToString()))
                 {
                     ButtonPrint_Click(sender, e);
                     splitContainer.PanelVisibility = SplitPanelVisibility.Panel1;
