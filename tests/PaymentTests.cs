@@ -451,5 +451,79 @@ namespace Tests
                 Assert.Equal(SplitPanelVisibility.Panel2, split.PanelVisibility);
             }
         }
+
+        [Fact]
+        public void AccountingDateIsStoredApartFromThePaymentDate()
+        {
+            string id = Stored(false, "C004", 1000m);
+            DateTime acc = DateTime.Today.AddDays(-3);
+            using (var frm = Shown(id))
+            {
+                Enter(frm, "dateEdit1", acc);
+                Assert.Empty(Ui.Answer(() => Bar(frm, "Simpan")));
+            }
+            Assert.Equal("1|" + acc.ToString("yyyy-MM-dd"), Scalar("SELECT CONCAT_WS('|', DATE(`date`) = CURDATE(), date_acc) FROM fa_pyc WHERE pyc_id = @p0", id));
+        }
+
+        [Fact]
+        public void NewPaymentRowWithoutMethod_HidesTheMethodFields_AndListsEveryCashAndBankAccount()
+        {
+            string id = Stored(false, "C004", 1000m);
+            LogIn("ADMIN");
+            using (var frm = new frmFaPyc())
+            {
+                frm.Show();
+                Current(frm, "trPycBindingSource", id);
+                Bar(frm, "Baru");
+
+                Assert.Equal(DevExpress.XtraLayout.Utils.LayoutVisibility.Never, Field<DevExpress.XtraLayout.LayoutControlItem>(frm, "layoutControlBan_id").Visibility);
+                Assert.Equal(new[] { "BANK", "CASH" }, Field<BindingSource>(frm, "listMsBankCashBindingSource").Cast<DataRowView>().Select(r => (string)r["type"]).Distinct().OrderBy(t => t));
+            }
+        }
+
+        [Fact]
+        public void ClearingCancelledInTheStatusDialog_SavesNothing()
+        {
+            string id = Stored(true, "C002", 1000m, "GIRO");
+            Scalar("CALL ValidateTrx('fa_pyc_top', 'pyc_id', @p0, 'ADMIN', '')", id);
+            Scalar("UPDATE fa_pyc_top SET update_by = 'SPV' WHERE pyc_id = @p0", id);
+            LogIn("ADMIN");
+            using (var frm = new frmFaPycTop())
+            {
+                frm.Show();
+                Current(frm, "trPycTopBindingSource", id);
+                Dialogs.Answer(() => Bar(frm, "Pencairan"), new Dictionary<string, Func<Form, bool>> {
+                    { "frmStat", d =>
+                        {
+                            Enter(d, "cboStatus", "CAIR");
+                            return Dialogs.Click(d, "btnCancel");
+                        } } });
+            }
+            Assert.Equal("SPV|", Scalar("SELECT CONCAT_WS('|', update_by, status) FROM fa_pyc_top WHERE pyc_id = @p0", id));
+        }
+
+        // The payment screens hide Hapus: the base form's delete and save are tried on the title screen, which shows it.
+        [Fact]
+        public void RecordDeletedMeanwhileByAnotherUser_ItsDeleteAndItsSaveAreReportedAsFailed_AndTheRowComesBack()
+        {
+            string title = Unique("T6-");
+            Scalar("INSERT INTO sy_title (mod_id, title, remark) VALUES ('FA', @p0, 'uji')", title);
+            LogIn("ADMIN");
+            using (var frm = new frmSyTitle("FA"))
+            {
+                frm.Show();
+                var list = Field<BindingSource>(frm, "SyTitleBindingSource");
+                list.Position = list.Find("title", title);
+                Scalar("DELETE FROM sy_title WHERE mod_id = 'FA' AND title = @p0", title);
+
+                Assert.Equal(new[] { "Hapus Rekod?", "Rekod sudah diubah atau dihapus user lain!" }, Ui.Answer(() => Bar(frm, "Hapus")));
+                Assert.True(list.Find("title", title) >= 0);
+
+                list.Position = list.Find("title", title);
+                Bar(frm, "Lihat");
+                Enter(frm, "memoEdit2", "diubah");
+                Assert.Equal(new[] { "Rekod sudah diubah atau dihapus user lain!" }, Ui.Answer(() => Bar(frm, "Simpan")));
+            }
+        }
     }
 }

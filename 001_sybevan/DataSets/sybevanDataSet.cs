@@ -36,7 +36,7 @@ namespace sybevan.DataSets
             protected FaPycDataTable(string name) : base(name)
             {
                 Str("pyc_id mod_id method ban_id giro_no cus_id cus_name dep_id ref_no card_no card_holder card_bank update_by valid_use_id cancel_use_id");
-                Date("date giro_duedate update_at valid_date cancel_dt");
+                Date("date date_acc giro_duedate update_at valid_date cancel_dt");
                 Dec("amt amt_c amt_a");
                 Add(typeof(int), 0, "cnt_print");
                 Flag("is_revise is_cancel trigger_print child_trigger trigger_valid trigger_revise trigger_cancel");
@@ -47,7 +47,7 @@ namespace sybevan.DataSets
         {
             public FaPycTopDataTable() : base("FaPycTop")
             {
-                Date("date_acc date_clear");
+                Date("date_clear");
                 Str("ban_clear");
                 Add(typeof(string), "", "status");
                 Dec("amt_net per_fee");

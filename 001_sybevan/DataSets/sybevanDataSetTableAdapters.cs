@@ -76,7 +76,7 @@ namespace sybevan.DataSets.sybevanDataSetTableAdapters
         protected virtual string DbTable { get { return "fa_pyc"; } }
         protected virtual string Columns
         {
-            get { return "pyc_id,mod_id,date,method,ban_id,giro_no,giro_duedate,cus_id,dep_id,ref_no,card_no,card_holder,card_bank,update_by,trigger_print,child_trigger,trigger_valid,trigger_revise,trigger_cancel"; }
+            get { return "pyc_id,mod_id,date,date_acc,method,ban_id,giro_no,giro_duedate,cus_id,dep_id,ref_no,card_no,card_holder,card_bank,update_by,trigger_print,child_trigger,trigger_valid,trigger_revise,trigger_cancel"; }
         }
         private string Select { get { return "SELECT p.*, c.cus_name FROM " + DbTable + " p LEFT JOIN ms_customer c ON c.cus_id = p.cus_id"; } }
 
@@ -95,7 +95,7 @@ namespace sybevan.DataSets.sybevanDataSetTableAdapters
     public class FaPycTopTableAdapter : FaPycTableAdapter
     {
         protected override string DbTable { get { return "fa_pyc_top"; } }
-        protected override string Columns { get { return base.Columns + ",date_acc,status,date_clear,ban_clear,per_fee,trigger_clear"; } }
+        protected override string Columns { get { return base.Columns + ",status,date_clear,ban_clear,per_fee,trigger_clear"; } }
     }
 
     /// <summary>Invoice lines of every payment, with the invoice's dates and amounts; the ARN dialogs write them.</summary>

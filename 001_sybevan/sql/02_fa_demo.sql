@@ -212,6 +212,7 @@ CREATE TABLE fa_pyc (
   pyc_id VARCHAR(20) NOT NULL PRIMARY KEY,
   mod_id VARCHAR(10),
   `date` DATETIME,
+  date_acc DATE,
   method VARCHAR(15),
   ban_id VARCHAR(10),
   giro_no VARCHAR(30),
@@ -271,7 +272,6 @@ CREATE TABLE fa_pyc_a (
 -- Payments by giro or card (TOP), cleared later: status '' until cleared, amt_net = amt less per_fee percent.
 CREATE TABLE fa_pyc_top LIKE fa_pyc;
 ALTER TABLE fa_pyc_top
-  ADD date_acc DATE AFTER `date`,
   ADD amt_net DECIMAL(18,2) NOT NULL DEFAULT 0 AFTER amt_a,
   ADD is_revise_stat TINYINT UNSIGNED NOT NULL DEFAULT 0 AFTER revise_reason,
   ADD status VARCHAR(10) NOT NULL DEFAULT '' AFTER is_revise_stat,
@@ -535,14 +535,14 @@ BEGIN
   IF IFNULL(NEW.pyc_id, '') = '' THEN CALL RaiseError('No. Pembayaran harus diisi!'); END IF;
   IF IFNULL(NEW.cus_id, '') = '' THEN CALL RaiseError('Pelanggan harus diisi!'); END IF;
   SET NEW.`date` = IFNULL(NEW.`date`, NOW()), NEW.update_at = NOW(), NEW.trigger_print = 0, NEW.child_trigger = 0,
-    NEW.trigger_valid = 0, NEW.trigger_revise = 0, NEW.trigger_cancel = 0;
+    NEW.trigger_valid = 0, NEW.trigger_revise = 0, NEW.trigger_cancel = 0, NEW.date_acc = IFNULL(NEW.date_acc, DATE(NEW.`date`));
 END$$
 
 -- A validated or cancelled payment keeps its data; trigger_print counts a print, child_trigger sums the lines.
 CREATE TRIGGER fa_pyc_bu BEFORE UPDATE ON fa_pyc FOR EACH ROW
 BEGIN
   IF (OLD.is_cancel = 1 OR OLD.valid_date IS NOT NULL) AND NOT (NEW.pyc_id <=> OLD.pyc_id AND NEW.`date` <=> OLD.`date`
-      AND NEW.method <=> OLD.method AND NEW.ban_id <=> OLD.ban_id AND NEW.giro_no <=> OLD.giro_no
+      AND NEW.date_acc <=> OLD.date_acc AND NEW.method <=> OLD.method AND NEW.ban_id <=> OLD.ban_id AND NEW.giro_no <=> OLD.giro_no
       AND NEW.giro_duedate <=> OLD.giro_duedate AND NEW.cus_id <=> OLD.cus_id AND NEW.dep_id <=> OLD.dep_id
       AND NEW.ref_no <=> OLD.ref_no AND NEW.card_no <=> OLD.card_no AND NEW.card_holder <=> OLD.card_holder
       AND NEW.card_bank <=> OLD.card_bank) THEN

@@ -259,7 +259,7 @@ namespace DevExpress.XtraEditors
             int i = Properties.Items.IndexOf(EditValue);
             if (i == lastIndex) return;
             lastIndex = i;
-            if (EditValue != null && SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
+            if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
         }
         protected override PopupBaseForm CreatePopupForm()
         {

@@ -15,8 +15,9 @@ namespace sybevan.BaseForms
 
         private void InitializeComponent()
         {
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(_FrmBase));
-            this.barManager = new DevExpress.XtraBars.BarManager();
+            this.barManager = new DevExpress.XtraBars.BarManager(this.components);
             this.barList = new DevExpress.XtraBars.Bar();
             this.barStaticView = new DevExpress.XtraBars.BarStaticItem();
             this.barButtonView = new DevExpress.XtraBars.BarLargeButtonItem();
@@ -36,7 +37,7 @@ namespace sybevan.BaseForms
             this.barButtonRevise = new DevExpress.XtraBars.BarLargeButtonItem();
             this.barStaticAuthorize = new DevExpress.XtraBars.BarStaticItem();
             this.barButtonAuthorize = new DevExpress.XtraBars.BarLargeButtonItem();
-            this.popupMenuAuthorize = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenuAuthorize = new DevExpress.XtraBars.PopupMenu(this.components);
             this.barStaticValidate = new DevExpress.XtraBars.BarStaticItem();
             this.barButtonValidate = new DevExpress.XtraBars.BarLargeButtonItem();
             this.barButtonSet = new DevExpress.XtraBars.BarLargeButtonItem();
@@ -71,8 +72,8 @@ namespace sybevan.BaseForms
             this.simpleButton1 = new DevExpress.XtraEditors.SimpleButton();
             this.sybevanDataSet = new sybevan.DataSets.sybevanDataSet();
             this.QueriesTableAdapter = new sybevan.DataSets.sybevanDataSetTableAdapters.QueriesTableAdapter();
-            this.popupMenuPrint = new DevExpress.XtraBars.PopupMenu();
-            this.popupMenuRevise = new DevExpress.XtraBars.PopupMenu();
+            this.popupMenuPrint = new DevExpress.XtraBars.PopupMenu(this.components);
+            this.popupMenuRevise = new DevExpress.XtraBars.PopupMenu(this.components);
             ((System.ComponentModel.ISupportInitialize)(this.barManager)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.popupMenuAuthorize)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.repositoryItemTextEdit1)).BeginInit();

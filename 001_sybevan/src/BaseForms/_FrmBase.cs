@@ -68,7 +68,7 @@ namespace sybevan.BaseForms
             {
                 _system.MyCon.Open();
                 MySqlCommand Cmd = new MySqlCommand("CALL GetErrMsg()", _system.MyCon);
-                myError = (string)Cmd.ExecuteScalar();
+                myError = Convert.ToString(Cmd.ExecuteScalar());
                 if (myError == null || myError == string.Empty)
                 {
                     myError = myEx.Message.ToString();
@@ -258,7 +258,8 @@ namespace sybevan.BaseForms
                 }
                 catch (DBConcurrencyException)
                 {
-                    
+                    MessageBox.Show("Rekod sudah diubah atau dihapus user lain!", "Hapus Gagal", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    this.MyRejectChanges();
                 }
             }
         }
@@ -352,6 +353,7 @@ namespace sybevan.BaseForms
             catch (DBConcurrencyException)
             {
                 save = false;
+                MessageBox.Show("Rekod sudah diubah atau dihapus user lain!", "Update Gagal", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (System.Data.ConstraintException ex)
             {
@@ -777,7 +779,7 @@ namespace sybevan.BaseForms
             
             try
             {
-                actSave();
+                if (!actSave()) return;
                 controlNavigator.Enabled = true;
                 barButtonView.Enabled = true;  
             }

@@ -728,7 +728,7 @@ namespace sybevan.Forms
             // 
             // dateEdit1
             // 
-            this.dateEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.trPycBindingSource, "date", true));
+            this.dateEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this.trPycBindingSource, "date_acc", true));
             this.dateEdit1.EditValue = null;
             this.dateEdit1.Location = new System.Drawing.Point(1009, 60);
             this.dateEdit1.Name = "dateEdit1";

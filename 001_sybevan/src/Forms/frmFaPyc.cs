@@ -177,7 +177,7 @@ namespace sybevan.Forms
             this.glueBank.Enabled = true;
 
             // The combo lists only TUNAI, TRANSFER and ADJUST.
-            switch (this.cboMethod.EditValue.ToString())
+            switch (Convert.ToString(this.cboMethod.EditValue))
             {
                 case "TUNAI":
                     layoutControlBan_id.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -252,7 +252,7 @@ namespace sybevan.Forms
                 QueriesTableAdapter QTableAdapter = new QueriesTableAdapter();
                 // A stored server-side error message takes precedence. The exception text is used
                 // only when that message is empty.
-                string MessageError = QTableAdapter.GetErrMsg().ToString();
+                string MessageError = Convert.ToString(QTableAdapter.GetErrMsg());
                 if (string.IsNullOrEmpty(MessageError))
                 {
                     MessageError = ex.Message.ToString();

@@ -195,7 +195,7 @@ namespace sybevan.Forms
             listMsBankCashBindingSource.RemoveFilter();
             glueBank.Enabled = true;
 
-            switch (cboMethod.EditValue.ToString())
+            switch (Convert.ToString(cboMethod.EditValue))
             {
                 case "GIRO":
                     layoutControlGiro_no.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -246,7 +246,7 @@ namespace sybevan.Forms
                 {
                     // A message from the database's own error query takes priority. The exception
                     // text is used only when that comes back empty.
-                    string errMsg = new sybevan.DataSets.sybevanDataSetTableAdapters.QueriesTableAdapter().GetErrMsg().ToString();
+                    string errMsg = Convert.ToString(new sybevan.DataSets.sybevanDataSetTableAdapters.QueriesTableAdapter().GetErrMsg());
                     if (string.IsNullOrEmpty(errMsg))
                     {
                         errMsg = exMySql.Message.ToString();
@@ -405,7 +405,7 @@ namespace sybevan.Forms
                     frmStat frm = new frmStat(row["status"].ToString(), row);
                     frm.ShowDialog();
 
-                    if (row.Table.Columns.Contains("trigger_clear") == true)
+                    if (frm.DialogResult == DialogResult.OK && row.Table.Columns.Contains("trigger_clear") == true)
                     {
                         row["trigger_clear"] = (byte)1;
                         trPycTopBindingSource.EndEdit();
