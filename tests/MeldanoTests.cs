@@ -159,6 +159,30 @@ namespace Tests
         }
 
         [Fact]
+        public void Shown_TenantWithoutPeriods_ItsPeriodDatabasesSkipped_ListStillReady()
+        {
+            string id = NewId(), tenant = "fa_" + id;
+            try
+            {
+                Scalar("CREATE DATABASE " + tenant);
+                Scalar("CREATE TABLE " + tenant + ".period LIKE fa_demo.period");
+                Scalar("INSERT INTO sy_update_db (db) VALUES (@p0)", tenant);
+                Pending(id, "199001");
+                DataTable rows;
+                Assert.Equal(new[] { "Update Selesai!" }, Run("btnStart", out rows));
+
+                Assert.Equal("SKIP DESTINATION DB IS NOT YET EXISTS", Scalar("SELECT CONCAT(status, ' ', remark) FROM sy_update_c WHERE id = @p0 AND db = @p1", id, tenant + "199001"));
+                Assert.Equal(2, Scalar("SELECT db_finish FROM sy_update WHERE id = @p0", id));
+            }
+            finally
+            {
+                Scalar("DELETE FROM sy_update_db WHERE db = @p0", tenant);
+                Scalar("DROP DATABASE IF EXISTS " + tenant);
+                Drop(id);
+            }
+        }
+
+        [Fact]
         public void Start_PackageWithBadSql_MarkedFailWithServersError_LogWrittenAndOnClipboard()
         {
             string id = NewId();

@@ -47,9 +47,7 @@ namespace meldano
 
             if (args.Length != 0)
             {
-                // A single argument here throws an index error, since args[1] is read whenever
-                // args[0] is "/frm".
-                if (args[0] == "/frm" && args[1] == "/ExecuteSQL")
+                if (args[0] == "/frm" && args.Length > 1 && args[1] == "/ExecuteSQL")
                 {
                     Application.Run(new frmExecuteSQL() { TopMost = true, ActiveGlowColor = System.Drawing.Color.Red, IsMdiContainer = true });
                 }
@@ -62,7 +60,7 @@ namespace meldano
                     }
                 }
                 // Moves the file: copy to the folder in args[2] under the same name, then delete
-                // the source, which fails if the target file is already there.
+                // the source, which fails (exit code 1) if the target file is already there.
                 if (args[0] == "copy")
                 {
                     try
@@ -76,7 +74,7 @@ namespace meldano
                     }
                     catch (Exception ex)
                     {
-
+                        Environment.ExitCode = 1;
                     }
                 }
             }

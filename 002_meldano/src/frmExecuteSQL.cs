@@ -78,8 +78,7 @@ namespace meldano
                 System.Threading.Thread.Sleep(500);
                 _system.MyCon.Open();
                 MySqlDataReader dtLast = cmdqLast.ExecuteReader();
-                dtLast.Read();
-                string sLast = dtLast[0].ToString();
+                string sLast = dtLast.Read() ? dtLast[0].ToString() : String.Empty;
                 dtLast.Close();
                 _system.MyCon.Close();
 
@@ -378,9 +377,6 @@ where isnull(status)and isnull(tbl.SCHEMA_NAME);";
                         cmdSelect.Connection.Close();
                     }
                 }
-                btnClose.Enabled = true;
-                btnUpdate.Enabled = true;
-                btnStart.Enabled = true;
             }
             catch (MySqlException sqlEx)
             {
@@ -392,6 +388,9 @@ where isnull(status)and isnull(tbl.SCHEMA_NAME);";
             }
             finally
             {
+                btnClose.Enabled = true;
+                btnUpdate.Enabled = true;
+                btnStart.Enabled = true;
                 recal();
                 MessageBox.Show("Update Selesai!");
                 if (log != String.Empty)
@@ -605,8 +604,8 @@ set db_count = cnt;";
                     {
                         DataRow dr = dt.Rows[i];
 
-                        if (dr["Host"].ToString().Contains(GetLocalIPAddress()) && dr["Command"].ToString() == "Sleep" && Convert.ToInt16(dr["Time"]) > 30 ||
-                            dr["Command"].ToString() == "Sleep" && Convert.ToInt16(dr["Time"]) > 100)
+                        if (dr["Host"].ToString().Contains(GetLocalIPAddress()) && dr["Command"].ToString() == "Sleep" && Convert.ToInt64(dr["Time"]) > 30 ||
+                            dr["Command"].ToString() == "Sleep" && Convert.ToInt64(dr["Time"]) > 100)
                         {
                             using (MySqlCommand cmd = new MySqlCommand("KILL " + Convert.ToInt64(dr["id"]), conTarget))
                             {
