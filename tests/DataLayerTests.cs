@@ -153,6 +153,31 @@ namespace Tests
         }
 
         [Fact]
+        public void ExecuteSql_AQueryWhoseConnectionIsEndedByTheServer_IsSaidToHaveFailed()
+        {
+            // Another session ends the connection while the query runs (as KILL, or the server going down, does).
+            Func<Func<string, bool>, bool> cut = run =>
+            {
+                string marker = Unique("cut");
+                var killer = System.Threading.Tasks.Task.Run(() =>
+                {
+                    for (int i = 0; i < 50; i++, System.Threading.Thread.Sleep(100))
+                    {
+                        object id = Scalar("SELECT ID FROM information_schema.PROCESSLIST WHERE INFO LIKE @p0 AND ID <> CONNECTION_ID()", "%" + marker + "%");
+                        if (id != null) { Scalar("KILL " + id); return; }
+                    }
+                });
+                bool ok = true;
+                var said = Ui.Answer(() => ok = run("SELECT SLEEP(5) AS " + marker));
+                killer.Wait();
+                Assert.Single(said);
+                return ok;
+            };
+            Assert.False(cut(sql => _system.ExecuteSql(sql, new DataTable(), true)));
+            Assert.False(cut(sql => _system.ExecuteSql(sql)));
+        }
+
+        [Fact]
         public void RecalAr_RecomputesAnInvoicesDueFromItsValidatedPayments()
         {
             var ds = new sybevanDataSet();

@@ -343,6 +343,52 @@ namespace Tests
             finally { Drop(db); }
         }
 
+        [Fact]
+        public void ClosePeriod_TheBackupFails_NothingIsClosed()
+        {
+            string db = CopyDemo("('2020-01-01', 0), ('2020-02-01', 1)"), tool = Path.Combine(Path.GetDirectoryName(typeof(DbUtil).Assembly.Location), "mysqldump.exe");
+            try
+            {
+                foreach (string kasus in new[] { "sandi salah", "mysqldump tidak ada" })
+                {
+                    Session(db);
+                    if (kasus == "sandi salah") _system.cDbPwd = "salah"; else File.Move(tool, tool + ".x");
+                    List<string> said = null;
+                    try
+                    {
+                        Dialogs.Answer(() => said = Ui.Answer(DbUtil.ClosePeriod, "Yes"),
+                            new Dictionary<string, Func<Form, bool>> { { "DialogForm", f => SaveAs(f, Path.Combine(TempDir(), "tutup.sql")) } });
+                    }
+                    finally { if (File.Exists(tool + ".x")) File.Move(tool + ".x", tool); }
+
+                    Assert.Equal(2, said.Count);  // the question, then the backup's failure
+                    if (kasus == "sandi salah") Assert.Equal("Backup Data Gagal!", said[1]);
+                    Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM information_schema.SCHEMATA WHERE SCHEMA_NAME LIKE @p0", db + "_%"));
+                    Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM sybevan_sys.sy_log_closeperiod WHERE db = @p0", db));
+                    Assert.Equal(new DateTime(2020, 2, 1), Scalar("SELECT MAX(period) FROM `" + db + "`.period"));
+                }
+            }
+            finally { Drop(db); }
+        }
+
+        [Fact]
+        public void DbUtil_BackupRestoreAndRepair_GoToTheSessionsServer_AndSayWhenItCannotBeReached()
+        {
+            Session();
+            _system.serverPort = "1";  // no server there
+            try
+            {
+                string file = Path.Combine(TempDir(), "cadangan.sql");
+                bool done = true;
+                var said = Ui.Answer(() => done = DbUtil.BackupData(file));
+                said.AddRange(Ui.Answer(() => DbUtil.RestoreData(file)).Skip(1));  // the first shows the arguments
+                said.AddRange(Ui.Answer(() => DbUtil.RepairDB("fa_demo")));
+                Assert.False(done);
+                Assert.Equal(new[] { "Backup Data Gagal!", "Restore Data Gagal!", "Repair fa_demo Gagal!" }, said);
+            }
+            finally { Session(); }
+        }
+
         [Theory]
         [InlineData("bukan periode terakhir")]
         [InlineData("Desember tanpa akun 300")]
@@ -440,6 +486,12 @@ namespace Tests
             Assert.Equal("satu juta dua ratus lima puluh ribu", words(1250000));
             Assert.Equal("seratus satu ribu", words(101000));
             Assert.Equal("dua belas trilyun seratus sebelas", words(12000000000111));
+        }
+
+        [Fact]
+        public void Terbilang_AnAmountWithAFraction_SaysItsWholePart()
+        {
+            Assert.Equal("seribu dua ratus lima puluh", Regex.Replace(_system.convert.terbilang(1250.75), @"\s+", " ").Trim());
         }
 
         [Fact]

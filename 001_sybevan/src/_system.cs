@@ -744,6 +744,7 @@ namespace sybevan
 			}
 			catch (MySqlException myEx)
 			{
+				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
 				string cErrMsg = (string)myCmd2.ExecuteScalar();
 
@@ -755,6 +756,7 @@ namespace sybevan
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				bResult = false;
 			}
 			finally
 			{
@@ -779,6 +781,7 @@ namespace sybevan
 			}
 			catch (MySqlException myEx)
 			{
+				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
 				string cErrMsg = (string)myCmd2.ExecuteScalar();
 
@@ -790,6 +793,7 @@ namespace sybevan
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				bResult = false;
 			}
 			finally
 			{
@@ -819,6 +823,7 @@ namespace sybevan
 					}
 					catch (MySqlException myEx)
 					{
+						if (connection.State == ConnectionState.Closed) connection.Open();
 						MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", connection);
 						string cErrMsg = (string)myCmd2.ExecuteScalar();
 
@@ -870,6 +875,7 @@ namespace sybevan
 			}
 			catch (MySqlException myEx)
 			{
+				if (myCmd.Connection.State == ConnectionState.Closed) myCmd.Connection.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", myCmd.Connection);
 				string cErrMsg = (string)myCmd2.ExecuteScalar();
 
@@ -913,6 +919,7 @@ namespace sybevan
 			}
 			catch (MySqlException myEx)
 			{
+				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
 				string cErrMsg = (string)myCmd2.ExecuteScalar();
 
@@ -924,6 +931,7 @@ namespace sybevan
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				bResult = false;
 			}
 			finally
 			{
@@ -946,6 +954,7 @@ namespace sybevan
 			}
 			catch (MySqlException myEx)
 			{
+				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
 				string cErrMsg = (string)myCmd2.ExecuteScalar();
 
@@ -957,6 +966,7 @@ namespace sybevan
 			catch (Exception ex)
 			{
 				MessageBox.Show(ex.Message, "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				bResult = false;
 			}
 			finally
 			{
@@ -1517,13 +1527,13 @@ namespace sybevan
 				ProcessStartInfo procStartInfo = new ProcessStartInfo();
 
 				procStartInfo.FileName = exePath + "\\mysql.exe";
-				procStartInfo.Arguments = string.Format(string.Format("--host={0} --database={1} --user={2} --password={3} --port={4} -e \"source {5}\"",
+				procStartInfo.Arguments = string.Format("--host={0} --database={1} --user={2} --password={3} --port={4} -e \"source {5}\"",
 														  serverIP,//0
 														  cDbName, //1
 														  cDbUser, //2
 														  cDbPwd,  //3
 														  "3308",  //4
-														  ImportFile));	//5
+														  ImportFile);	//5
 
 				procStartInfo.ErrorDialog = false;
 				procStartInfo.CreateNoWindow = true;
@@ -1731,7 +1741,7 @@ namespace sybevan
 				string[] satuan = { "kuadriliun", "trilyun", "milyar", "juta", "ribu", "ratus", "puluh", "" };
 				int i = 0;
 				string s = "";
-				while (n > 0)
+				while (n >= 1)
 				{
 					double b = bil[i];
 					int x = (int)Math.Truncate(n / b);

@@ -29,10 +29,10 @@ namespace sybevan.Classes
         }
 
         /// <summary>
-        /// Runs the mysqldump found next to the executing assembly and blocks until it exits. The
-        /// success message appears whatever the exit code is.
+        /// Runs the mysqldump found next to the executing assembly and blocks until it exits. It
+        /// says whether the dump succeeded (exit code 0) and returns that.
         /// </summary>
-        public static void BackupData(string cResultFile)
+        public static bool BackupData(string cResultFile)
         {
             try
             {
@@ -47,11 +47,18 @@ namespace sybevan.Classes
                     _system.serverIP, _system.cDbName, cResultFile, _system.cDbUser, _system.cDbPwd, _system.serverPort);
                 pProcess.Start();
                 pProcess.WaitForExit();
+                if (pProcess.ExitCode != 0)
+                {
+                    MessageBox.Show("Backup Data Gagal!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return false;
+                }
                 MessageBox.Show("Backup Data Selesai!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return true;
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.ToString());
+                return false;
             }
         }
 
@@ -73,6 +80,11 @@ namespace sybevan.Classes
                 MessageBox.Show(pProcess.StartInfo.Arguments.ToString());
                 pProcess.Start();
                 pProcess.WaitForExit();
+                if (pProcess.ExitCode != 0)
+                {
+                    MessageBox.Show("Restore Data Gagal!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 MessageBox.Show("Restore Data Selesai!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
@@ -172,7 +184,7 @@ namespace sybevan.Classes
                     var bSkip = true;
                     // The loop repeats until the chosen folder exists and the backup has been
                     // started. Cancelling the dialog keeps the old file name, so the loop ends
-                    // only once the backup runs.
+                    // only once the backup runs. A failed backup ends the close here.
                     while (bSkip)
                     {
                         try
@@ -180,7 +192,7 @@ namespace sybevan.Classes
                             var cDir = Path.GetDirectoryName(pDia.FileName);
                             if (System.IO.Directory.Exists(cDir))
                             {
-                                BackupData(pDia.FileName.ToString());
+                                if (!BackupData(pDia.FileName.ToString())) return;
 
                                 bSkip = false;
                             }
@@ -317,12 +329,12 @@ namespace sybevan.Classes
                     if (_system.MyCon.State == ConnectionState.Closed)
                         _system.MyCon.Open();
 
-                    // The log row is found by its seconds-precision timestamp string. Two closes
-                    // logged in the same second would both be set to DONE. A close that fails
-                    // before this point leaves its row with a NULL status.
-                    cKey = "update `sybevan_sys`.`sy_log_closeperiod` SET status='DONE' WHERE date=@date;";
+                    // The log row is found by its database and seconds-precision timestamp string.
+                    // A close that fails before this point leaves its row with a NULL status.
+                    cKey = "update `sybevan_sys`.`sy_log_closeperiod` SET status='DONE' WHERE date=@date AND db=@db;";
                     var pDoneComm = new MySqlCommand(cKey, _system.MyCon);
                     pDoneComm.Parameters.AddWithValue("@date", ctanggalx.ToString("yyyy-MM-dd HH:mm:ss"));
+                    pDoneComm.Parameters.AddWithValue("@db", Convert.ToString(_system.cDbName));
                     pDoneComm.ExecuteNonQuery();
 
                     MessageBox.Show("Tutup Periode Berhasil", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -368,8 +380,8 @@ namespace sybevan.Classes
         }
 
         /// <summary>
-        /// Runs mysqlcheck --auto-repair on dbName with the session's user and password, and waits
-        /// for it.
+        /// Runs mysqlcheck --auto-repair on dbName with the session's host, port, user and password,
+        /// and waits for it.
         /// </summary>
         public static void RepairDB(string dbName)
         {
@@ -380,9 +392,14 @@ namespace sybevan.Classes
                 var directory = Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetModules()[0].FullyQualifiedName);
                 pProcess.StartInfo.FileName = directory + "/mysqlcheck.exe";
                 pProcess.StartInfo.Arguments =
-                    String.Format("--auto-repair --user={1} --password={2} {0}", dbName, _system.cDbUser, _system.cDbPwd);
+                    String.Format("--auto-repair --host {3} --user={1} --password={2} --port={4} {0}", dbName, _system.cDbUser, _system.cDbPwd, _system.serverIP, _system.serverPort);
                 pProcess.Start();
                 pProcess.WaitForExit();
+                if (pProcess.ExitCode != 0)
+                {
+                    MessageBox.Show("Repair " + dbName + " Gagal!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    return;
+                }
                 MessageBox.Show("Repair " + dbName + " Selesai!", "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
             catch (Exception ex)
