@@ -8,6 +8,7 @@ using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GridLookUpEdit_MultiAutoSearch;
 using MySql.Data.MySqlClient;
@@ -148,6 +149,126 @@ namespace Tests
                 Press(grid, Keys.Control | Keys.Delete);
                 Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM fa_pyc_a WHERE pyc_id = @p0", id));
             }
+        }
+
+        // Clicks a button of the grid's embedded navigator.
+        static void Navigator(GridControl grid, NavigatorButtonType type)
+        {
+            grid.EmbeddedNavigator.Controls.OfType<Button>().First(b => ((NavigatorButtonBase)b.Tag).ButtonType == type).PerformClick();
+        }
+
+        // The lines of a validated payment, in a detail grid that saves and rejects them as the payment screen does;
+        // the server refuses to change or delete them.
+        static string ValidatedLines(sybevanDataSet ds, out FaPycATableAdapter adapter)
+        {
+            string id = NewPayment(false);
+            Scalar("INSERT INTO fa_pyc_a (pyc_id, acc_id, amt) VALUES (@p0, '110.1', 5000), (@p0, '110.2', 7000)", id);
+            Scalar("UPDATE fa_pyc SET valid_date = NOW() WHERE pyc_id = @p0", id);
+            adapter = new FaPycATableAdapter();
+            adapter.Fill(ds.FaPycA);
+            return id;
+        }
+
+        // The payment's last line is deleted and the server refuses: the line is back unchanged. A refused edit of the
+        // line still focused then keeps its value and shows the server's text.
+        static void RefusedDeleteThenRefusedEdit(GridControl grid, GridView view, string id, Action delete)
+        {
+            GridColumn amt = Col(view, "amt");
+            using (Form f = Host(grid))
+            {
+                view.ActiveFilterString = "pyc_id = '" + id + "'";
+                view.FocusedRowHandle = 1;
+                Assert.Equal(new[] { "Nota sudah divalidasi!" }, Ui.Answer(delete));
+                Assert.Equal(2, view.RowCount);
+                Assert.Equal(DataRowState.Unchanged, view.GetDataRow(1).RowState);
+
+                int h = view.FocusedRowHandle;
+                view.SetRowCellValue(h, amt, 9000m);
+                Assert.Empty(Ui.Answer(() => view.UpdateCurrentRow()));
+                Assert.Equal("Nota sudah divalidasi!", view.GetDataRow(h).RowError);
+                Assert.Equal(9000m, view.GetDataRow(h)["amt"]);
+                for (int i = 0; i < view.RowCount; i++) view.GetDataRow(i).ClearErrors();
+            }
+            Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM fa_pyc_a WHERE pyc_id = @p0 AND amt IN (5000, 7000)", id));
+            Scalar("UPDATE fa_pyc SET valid_date = NULL WHERE pyc_id = @p0; DELETE FROM fa_pyc WHERE pyc_id = @p0", id);
+        }
+
+        [Fact]
+        public void MWgridD_CtrlDeleteRefused_BringsTheLineBack_AndALaterRefusedEditKeepsItsError()
+        {
+            var ds = new sybevanDataSet();
+            FaPycATableAdapter adapter;
+            string id = ValidatedLines(ds, out adapter);
+            var grid = new MWgridD { Dock = DockStyle.Fill, DataSource = new BindingSource(ds, "FaPycA") };
+            var view = new GridView();
+            grid.MainView = view;
+            grid._GridViewD = view;
+            grid.MyUpdateEvent += (s, e) => adapter.Update(ds.FaPycA);
+            grid.MyRejectEvent += (s, e) => ds.FaPycA.RejectChanges();
+            RefusedDeleteThenRefusedEdit(grid, view, id, () => Press(grid, Keys.Control | Keys.Delete));
+        }
+
+        [Fact]
+        public void MWgridDetailAdv_RemoveRefused_BringsTheLineBack_AndALaterRefusedEditKeepsItsError()
+        {
+            var ds = new sybevanDataSet();
+            FaPycATableAdapter adapter;
+            string id = ValidatedLines(ds, out adapter);
+            var grid = new MWgridDetailAdv { Dock = DockStyle.Fill, DataSource = new BindingSource(ds, "FaPycA") };
+            var view = new AdvBandedGridView();
+            grid.MainView = view;
+            grid._GridViewD = view;
+            grid.MyUpdateEvent += (s, e) => adapter.Update(ds.FaPycA);
+            grid.MyRejectEvent += (s, e) => ds.FaPycA.RejectChanges();
+            RefusedDeleteThenRefusedEdit(grid, view, id, () => Navigator(grid, NavigatorButtonType.Remove));
+        }
+
+        [Fact]
+        public void MWgridDetailAdv_EndEditOnTheNewItemRow_DoesNothing()
+        {
+            var ds = new sybevanDataSet();
+            var grid = new MWgridDetailAdv { Dock = DockStyle.Fill, DataSource = new BindingSource(ds, "FaPycA") };
+            var view = new AdvBandedGridView();
+            grid.MainView = view;
+            grid._GridViewD = view;
+            Col(view, "acc_id");
+            ds.FaPycA.Rows.Add("G8-", "110.1", null, 0m);
+            ds.FaPycA.AcceptChanges();
+            using (Form f = Host(grid))
+            {
+                view.FocusedRowHandle = 0;
+                Press(grid, Keys.Down);
+                Assert.True(view.FocusedRowHandle < 0);
+                Navigator(grid, NavigatorButtonType.EndEdit);
+                Assert.Equal(1, view.RowCount);
+            }
+        }
+
+        [Fact]
+        public void ReadOnlyDetailGrids_NavigatorRemove_DeletesNothing()
+        {
+            string id = NewPayment(false);
+            Scalar("INSERT INTO fa_pyc_a (pyc_id, acc_id, amt) VALUES (@p0, '110.1', 5000)", id);
+            var ds = new sybevanDataSet();
+            var adapter = new FaPycATableAdapter();
+            adapter.Fill(ds.FaPycA);
+            var d = new MWgridD { Dock = DockStyle.Fill, DataSource = new BindingSource(ds, "FaPycA"), _readOnly = true };
+            var a = new AgridD { Dock = DockStyle.Fill, DataSource = new BindingSource(ds, "FaPycA"), _readOnly = true };
+            var dView = new GridView(); d.MainView = dView; d._GridViewD = dView;
+            var aView = new GridView(); a.MainView = aView; a._GridViewD = aView;
+            d.MyUpdateEvent += (s, e) => adapter.Update(ds.FaPycA);
+            a.MyUpdateEvent += (s, e) => adapter.Update(ds.FaPycA);
+            using (Form f = Host(d, a))
+            {
+                dView.FocusedRowHandle = Handle(dView, "pyc_id", id);
+                Navigator(d, NavigatorButtonType.Remove);
+                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM fa_pyc_a WHERE pyc_id = @p0", id));
+                aView.FocusedRowHandle = Handle(aView, "pyc_id", id);
+                Navigator(a, NavigatorButtonType.Remove);
+                Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM fa_pyc_a WHERE pyc_id = @p0", id));
+                Assert.Null(ds.FaPycA.GetChanges());
+            }
+            Scalar("DELETE FROM fa_pyc WHERE pyc_id = @p0", id);
         }
 
         // A module's payment screen on the master-detail base form: the list in the first panel, its bars calling the

@@ -36,6 +36,7 @@ namespace sybevan.BaseClasses {
 
         Boolean glDebug = false;
         DataRowState dataRowState = DataRowState.Unchanged;
+        static readonly Font indicatorFont = new Font("Tahoma", 7.75f);
 
         public NavigatorCustomButton ncb  = new NavigatorCustomButton();
         public NavigatorCustomButton ncb2 = new NavigatorCustomButton();
@@ -195,8 +196,12 @@ namespace sybevan.BaseClasses {
             String myQuery = "CALL GetErrMsg()";
             MySqlCommand myCmd = new MySqlCommand(myQuery, myConnection);
 
-            String errmsg = myCmd.ExecuteScalar().ToString();
-            myConnection.Close();
+            String errmsg;
+            try {
+                errmsg = myCmd.ExecuteScalar().ToString();
+            } finally {
+                myConnection.Close();
+            }
 
             if (errmsg == null || errmsg == String.Empty) {
                 errmsg = myEx.Message.ToString();
@@ -214,8 +219,8 @@ namespace sybevan.BaseClasses {
                     e.Handled = true;
 
                     // A negative handle is the new-item row or a group row, which has no data row
-                    // to delete.
-                    if (gridViewD.FocusedRowHandle >= 0) {
+                    // to delete; a read-only grid deletes nothing, as with Ctrl+Delete.
+                    if (gridViewD.FocusedRowHandle >= 0 && !readOnly) {
                         gridViewD.GetDataRow(gridViewD.FocusedRowHandle).Delete();
                         dataRowState = DataRowState.Deleted;
                         // The row is read again after Delete; the owner's update handler works
@@ -239,6 +244,8 @@ namespace sybevan.BaseClasses {
         protected void gridViewD_RowUpdated(object sender, RowObjectEventArgs e) {
             DataRow dr = (e.Row as DataRowView).Row;
 
+            // An edit or insert is never a delete, also when an earlier failed delete left the state.
+            dataRowState = DataRowState.Unchanged;
             MyUpdateMethod(dr);
         }
 
@@ -358,7 +365,7 @@ namespace sybevan.BaseClasses {
                     // IndicatorWidth 36 leaves room for about three digits.
                     e.Info.DisplayText = (e.RowHandle + 1).ToString() + ".";
 
-                    e.Info.Appearance.Font = new Font("Tahoma", 7.75f);
+                    e.Info.Appearance.Font = indicatorFont;
                     e.Info.Appearance.ForeColor = Color.Gray;
                     e.Info.Appearance.TextOptions.HAlignment = HorzAlignment.Far;
                 }

@@ -26,7 +26,8 @@ namespace sybevan.BaseClasses
             {
                 case Keys.Down:
 
-                    if (de.EditValue == null)
+                    // A bound editor holds DBNull for an empty date.
+                    if (de.EditValue == null || de.EditValue is DBNull)
                     {
                         SendKeys.Send("{TAB}");
                     }
@@ -47,7 +48,7 @@ namespace sybevan.BaseClasses
 
                 case Keys.Up:
 
-                    if (de.EditValue == null)
+                    if (de.EditValue == null || de.EditValue is DBNull)
                     {
                         SendKeys.Send("+{TAB}");
                     }

@@ -35,6 +35,7 @@ namespace sybevan.BaseClasses
 
         bool glDebug = false;
         DataRowState dataRowState = DataRowState.Unchanged;
+        static readonly Font indicatorFont = new Font("Tahoma", 7.75f);
 
         /// <summary>
         /// Filter toggle button; it acts only if it is added to EmbeddedNavigator.CustomButtons.
@@ -139,10 +140,18 @@ namespace sybevan.BaseClasses
             _system.MyCon.Open();
 
             MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL GetErrMsg()", _system.MyCon);
-            // The cast requires the procedure to return text or DBNull; any other type throws.
-            string myErr = (string)cmd.ExecuteScalar();
-
-            _system.MyCon.Close();
+            string myErr;
+            try
+            {
+                // The cast requires the procedure to return text; any other type throws.
+                myErr = (string)cmd.ExecuteScalar();
+            }
+            finally
+            {
+                // Closed also when the call throws, so the shared connection can be opened again.
+                _system.MyCon.Close();
+                cmd.Dispose();
+            }
 
             // Falls back to the driver's message when the server returns no text.
             if (myErr == null || myErr == string.Empty)
@@ -169,7 +178,7 @@ namespace sybevan.BaseClasses
                 {
                     // Row handles start at 0, so handle 0 is shown as "1.".
                     e.Info.DisplayText = (e.RowHandle + 1).ToString() + ".";
-                    e.Info.Appearance.Font = new Font("Tahoma", 7.75f);
+                    e.Info.Appearance.Font = indicatorFont;
                     e.Info.Appearance.ForeColor = Color.Gray;
                     e.Info.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                 }

@@ -26,6 +26,7 @@ namespace sybevan.BaseClasses
 
         private bool glDebug = false;
         private DataRowState dataRowState = DataRowState.Unchanged;
+        private static readonly System.Drawing.Font indicatorFont = new System.Drawing.Font("Tahoma", 7.75F);
         public NavigatorCustomButton ncb = new NavigatorCustomButton();
         public NavigatorCustomButton ncb2 = new NavigatorCustomButton();
 
@@ -192,8 +193,15 @@ namespace sybevan.BaseClasses
             MySqlConnection Conn = new MySqlConnection(connectionString);
             Conn.Open();
             MySqlCommand qry = new MySqlCommand("CALL GetErrMsg()", Conn);
-            string errmsg = qry.ExecuteScalar().ToString();
-            Conn.Close();
+            string errmsg;
+            try
+            {
+                errmsg = qry.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                Conn.Close();
+            }
 
             if (errmsg == null || errmsg == string.Empty)
             {
@@ -213,8 +221,9 @@ namespace sybevan.BaseClasses
                     break;
                 case NavigatorButtonType.Remove:
                     e.Handled = true;
-                    // Negative handles (new-item row, group rows) have no data row to delete.
-                    if (gridViewD.FocusedRowHandle >= 0)
+                    // Negative handles (new-item row, group rows) have no data row to delete; a read-only
+                    // grid deletes nothing, as with Ctrl+Delete.
+                    if (gridViewD.FocusedRowHandle >= 0 && !readOnly)
                     {
                         gridViewD.GetDataRow(gridViewD.FocusedRowHandle).Delete();
                         // Set before saving so that a failed delete takes the reject path in
@@ -243,6 +252,8 @@ namespace sybevan.BaseClasses
         protected void gridViewD_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
         {
             DataRow dr = (e.Row as DataRowView).Row;
+            // An edit or insert is never a delete, also when an earlier failed delete left the state.
+            dataRowState = DataRowState.Unchanged;
             MyUpdateMethod(dr);
         }
 
@@ -381,7 +392,7 @@ namespace sybevan.BaseClasses
             if (e.Info.IsRowIndicator && e.RowHandle >= 0)
             {
                 e.Info.DisplayText = (e.RowHandle + 1).ToString() + ".";
-                e.Info.Appearance.Font =  new System.Drawing.Font("Tahoma", 7.75F);
+                e.Info.Appearance.Font =  indicatorFont;
                 e.Info.Appearance.ForeColor = System.Drawing.Color.Gray;
                 e.Info.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
             }

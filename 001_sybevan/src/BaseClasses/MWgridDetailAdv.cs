@@ -41,9 +41,10 @@ namespace sybevan.BaseClasses
         bool glDebug = false;
         /// <summary>
         /// Tracks whether the save in progress is a delete; reset to Unchanged after a successful
-        /// save so a later failure is treated as an edit, not a delete.
+        /// save and before an edit is saved, so a later failure is treated as an edit, not a delete.
         /// </summary>
         DataRowState dataRowState = DataRowState.Unchanged;
+        static readonly Font indicatorFont = new Font("Tahoma", 7.75f);
 
         /// <summary>
         /// Filter toggle button; it is configured here but only acts if it is added to
@@ -187,10 +188,16 @@ namespace sybevan.BaseClasses
             myCon.Open();
 
             MySql.Data.MySqlClient.MySqlCommand cmd = new MySql.Data.MySqlClient.MySqlCommand("CALL GetErrMsg()", myCon);
-            // Throws if the procedure returns no row, since ExecuteScalar then gives null.
-            string myErr = cmd.ExecuteScalar().ToString();
-
-            myCon.Close();
+            string myErr;
+            try
+            {
+                // Throws if the procedure returns no row, since ExecuteScalar then gives null.
+                myErr = cmd.ExecuteScalar().ToString();
+            }
+            finally
+            {
+                myCon.Close();
+            }
 
             // Falls back to the driver's message when the server returns no text.
             if (myErr == null || myErr == string.Empty)
@@ -246,6 +253,7 @@ namespace sybevan.BaseClasses
         {
             // Assumes the view is bound to a DataView; any other source makes e.Row cast to null.
             DataRow dr1 = (e.Row as DataRowView).Row;
+            dataRowState = DataRowState.Unchanged;
             MyUpdateMethod(dr1);
         }
 
@@ -277,8 +285,8 @@ namespace sybevan.BaseClasses
                 MessageBox.Show("UpdateCurrentRow Exception: " + ex.ToString());
             }
 
-            /// Cek Invalid data...
-            if (gridViewD.GetDataRow(gridViewD.FocusedRowHandle).HasErrors)
+            /// Cek Invalid data... (the new-item row has no data row)
+            if (gridViewD.GetDataRow(gridViewD.FocusedRowHandle) != null && gridViewD.GetDataRow(gridViewD.FocusedRowHandle).HasErrors)
             {
                 DialogResult result = MessageBox.Show(
                                         gridViewD.GetDataRow(gridViewD.FocusedRowHandle).RowError +
@@ -407,7 +415,7 @@ namespace sybevan.BaseClasses
                 {
                     // Row handles start at 0, so handle 0 is shown as "1.".
                     e.Info.DisplayText = (e.RowHandle + 1).ToString() + ".";
-                    e.Info.Appearance.Font = new Font("Tahoma", 7.75f);
+                    e.Info.Appearance.Font = indicatorFont;
                     e.Info.Appearance.ForeColor = Color.Gray;
                     e.Info.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
                 }

@@ -31,6 +31,7 @@ namespace sybevan.BaseClasses
 
         public NavigatorCustomButton ncb = new NavigatorCustomButton();
         public NavigatorCustomButton ncb2 = new NavigatorCustomButton();
+        static readonly System.Drawing.Font indicatorFont = new System.Drawing.Font("Tahoma", 7.75F);
 
         public MWgridP()
         {
@@ -81,14 +82,14 @@ namespace sybevan.BaseClasses
                         MessageBox.Show("Perbaiki Error dari Detail Record Ini Terlebih Dahulu!");
                     }
                 }
-                // This check runs even after the Tag check has refused the move. A row without its
-                // own error therefore still has its edits cancelled and rejected here.
+                // This check runs even after the Tag check has refused the move; a refused move
+                // keeps the row's edits.
                 if (!string.IsNullOrEmpty(gridViewP.GetFocusedDataRow().RowError))
                 {
                     e.Allow = false;
                     MessageBox.Show("Perbaiki Error Atau Batalkan Perubahan Terlebih Dahulu!");
                 }
-                else
+                else if (e.Allow)
                 {
                     // Leaving a clean row throws away any pending edits of that master row.
                     gridViewP.GetFocusedDataRow().CancelEdit();
@@ -145,7 +146,7 @@ namespace sybevan.BaseClasses
             if (e.Info.IsRowIndicator && e.RowHandle >= 0)
             {
                 e.Info.DisplayText = (e.RowHandle + 1).ToString() + ".";
-                e.Info.Appearance.Font = new System.Drawing.Font("Tahoma", 7.75F);
+                e.Info.Appearance.Font = indicatorFont;
                 e.Info.Appearance.ForeColor = System.Drawing.Color.Gray;
                 e.Info.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Far;
             }
