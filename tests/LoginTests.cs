@@ -46,10 +46,10 @@ namespace Tests
         }
 
         // Login as a module program creates it; its connection profile dialog is answered with OK.
-        static Login Open()
+        static Login Open(string version = "9.9.9.9")
         {
             Login login = null;
-            Dialogs.Answer(() => login = new Login("FA", "9.9.9.9"),
+            Dialogs.Answer(() => login = version == null ? new Login("FA") : new Login("FA", version),
                 new Dictionary<string, Func<Form, bool>> { { "frmConnProfiles", f => Dialogs.Click(f, "btnOK") } });
             Scalar("UPDATE sy_update SET db_finish = db_count");  // meldano has run the update packages
             return login;
@@ -99,6 +99,54 @@ namespace Tests
             Assert.Equal(new[] { "User ID / Password Salah!" }, said);
             Assert.NotEqual(DialogResult.OK, res);
             Assert.Null(login.userid);
+        }
+
+        [Fact]
+        public void WrongPasswordAfterAnInactiveUser_IsRefusedAndCounted()
+        {
+            Login login = Open();
+            var said = Ui.Answer(() => Dialogs.Answer(() => login.ShowDialog(), new Dictionary<string, Func<Form, bool>> {
+                { "Login", f => { Type(f, "NONAKTIF", "nonaktif"); Type(f, "NONAKTIF", "salah"); f.Close(); return true; } } }));
+
+            Assert.Equal(new[] { "Maaf, User Anda Tidak Aktif!", "User ID / Password Salah!" }, said);
+            Assert.Equal(1, login.iMismatchCount);
+        }
+
+        [Fact]
+        public void EnterWithoutADatabase_AsksForOne()
+        {
+            Login login = Open();
+            Exception error = null;
+            var said = Ui.Answer(() => Dialogs.Answer(() => login.ShowDialog(), new Dictionary<string, Func<Form, bool>> {
+                { "Login", f =>
+                    {
+                        Field<DevExpress.XtraEditors.LookUpEdit>(f, "lookUpEditDatabase").EditValue = null;
+                        try { Type(f, "ADMIN", "admin"); } catch (TargetInvocationException x) { error = x.InnerException; }
+                        f.Close();
+                        return true;
+                    } } }));
+
+            Assert.Null(error);
+            Assert.Equal(new[] { "Database Mesti Dipilih!" }, said);
+        }
+
+        [Fact]
+        public void UpdateOffer_ComparesVersionsByNumber_NoneWithoutTheModulesVersion()
+        {
+            // The server has 1.10.0.0 of this program; Login is opened by version 1.9.0.0, then without a version.
+            Scalar("REPLACE INTO sy_version (id, mod_id, sub_mod, version, url) VALUES ('T-VER', 'FA', @p, '1.10.0.0', 'files/T-VER.zip')",
+                Assembly.GetEntryAssembly().GetName().Name + ".exe");
+            var said = new List<List<string>>();
+            foreach (string version in new[] { "1.9.0.0", null })
+            {
+                Login login = Open(version);
+                said.Add(Ui.Answer(() => Dialogs.Answer(() => login.ShowDialog(), new Dictionary<string, Func<Form, bool>> {
+                    { "Login", f => { f.Close(); return true; } }, { "sy_update", f => { f.Close(); return true; } } })));
+            }
+            Scalar("DELETE FROM sy_version WHERE id = 'T-VER'");
+
+            Assert.Equal(new[] { "New Update Available :\r\n- IBS FA Application\t: 1.10.0.0\r\n" }, said[0]);
+            Assert.Empty(said[1]);
         }
 
         [Fact]
@@ -199,10 +247,12 @@ namespace Tests
         }
 
         [Fact]
-        public void SyUpdate_DownloadSaveDownloadFromServerInstall_GivesTheServersBytesAndEndsTheWindow()
+        public void SyUpdate_DownloadSaveDownloadFromServerInstall_GivesTheServersBytesAndEndsTheWindow_AnotherModulesFileKept()
         {
             string url = Net.tunnel + "files/FA-1.1.0.0.zip";
             Scalar("REPLACE INTO sy_version (id, mod_id, sub_mod, version, url) VALUES ('T-SYUPD', 'FA', 'syupd-test.exe', '1.1.0.0', @p)", url);
+            // Another module's file of the same name, already stored.
+            Scalar("REPLACE INTO sy_version (id, mod_id, sub_mod, version, url, bin_data) VALUES ('T-SYUPD-X', 'XX', 'syupd-test.exe', '1.0.0.0', @p, 'XX')", url);
             _system.serverIP = Ini[0]; _system.serverPort = Ini[2]; _system.cDbUser = _system.cDbPwd = "sybevan";
             _system.cDbNameBase = _system.cDbName = "fa_demo";
             _system.CreateConnection();
@@ -224,12 +274,17 @@ namespace Tests
                 catch (TargetInvocationException x) { clicked.Add(x.InnerException.Message); }
                 return false;
             };
-            foreach (string folder in new[] { inet, ls })
-                using (var frm = new sy_update("FA", "syupd-test.exe", "", "1.0.0.0", "1.1.0.0", url))
-                    Dialogs.Answer(() => results.Add(frm.ShowDialog()), new Dictionary<string, Func<Form, bool>> {
-                        { "sy_update", card }, { "DialogForm", f => Dialogs.PickFolder(f, folder) } });
+            var said = Ui.Answer(() => {
+                foreach (string folder in new[] { inet, ls })
+                    using (var frm = new sy_update("FA", "syupd-test.exe", "", "1.0.0.0", "1.1.0.0", url))
+                        Dialogs.Answer(() => results.Add(frm.ShowDialog()), new Dictionary<string, Func<Form, bool>> {
+                            { "sy_update", card }, { "DialogForm", f => Dialogs.PickFolder(f, folder) } }); });
 
             byte[] served = new WebClient().DownloadData(url);
+            object other = Scalar("SELECT bin_data FROM sy_version WHERE id = 'T-SYUPD-X'");
+            Scalar("DELETE FROM sy_version WHERE id = 'T-SYUPD-X'");
+            Assert.Empty(said);
+            Assert.Equal(System.Text.Encoding.ASCII.GetBytes("XX"), other);
             Assert.Equal(new[] { "Download.INET", "Save", "Download.LS", "Install" }, clicked);
             Assert.Equal(new[] { DialogResult.Cancel, DialogResult.Yes }, results.ToArray());
             Assert.Equal(served, Scalar("SELECT bin_data FROM sy_version WHERE id = 'T-SYUPD'"));

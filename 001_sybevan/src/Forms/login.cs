@@ -126,6 +126,7 @@ namespace sybevan.Forms
             catch (System.Exception e)
             {
                 MessageBox.Show(e.Message.ToString(), "frmlogin : loadLayout\r\n");
+                serverStat = false;
             }
             finally
             {
@@ -145,6 +146,12 @@ namespace sybevan.Forms
             bool vis_active = false;
             Boolean createBckPnt = false;
 
+            if (lookUpEditDatabase.EditValue == null)
+            {
+                MessageBox.Show("Database Mesti Dipilih!");
+                lookUpEditDatabase.Focus();
+                return;
+            }
             _system.cDbNameBase  = lookUpEditDatabase.EditValue.ToString();
             _system.cDbName = _system.cDbNameBase;
             _system.cDbAlias = lookUpEditDatabase.Text.ToString();
@@ -187,6 +194,7 @@ namespace sybevan.Forms
                     myCmd.Parameters.Add("puse_id", MySqlDbType.VarChar).Value = txtUserId.Text;
                     myCmd.Parameters.Add("ppwd", MySqlDbType.VarChar).Value = txtPassword.Text;
                     MySqlDataReader dataReader = myCmd.ExecuteReader();
+                    userid = null;
                     if (dataReader.Read())
                     {
                         userid = (String)dataReader["use_id"];
@@ -232,7 +240,7 @@ namespace sybevan.Forms
                         Dispose();
                     }
 
-                    sybevan.Classes.DbUtil.CreateBackupPoint("login");
+                    if (createBckPnt) sybevan.Classes.DbUtil.CreateBackupPoint("login");
 
                     if (createBckPnt)
                     {
@@ -332,6 +340,7 @@ namespace sybevan.Forms
                 Dispose();
                 return;
             }
+            if (!serverStat) return;
 
             string myObjAssembly = string.Empty;
             string newCapt = string.Empty;
@@ -380,7 +389,7 @@ namespace sybevan.Forms
                 vSyAbsPath = dtUpd.Rows[0]["url"].ToString();
                 vSyRevCount = dtUpd.Rows[0]["remark"].ToString();
 
-                cekUpd = String.Compare(vSyVer, ibsVer, true);
+                cekUpd = Version.TryParse(vSyVer, out Version vNew) && Version.TryParse(ibsVer, out Version vOld) ? vNew.CompareTo(vOld) : 0;
                 if (cekUpd > 0)
                 {
                     isUpgrade = true;
@@ -400,7 +409,7 @@ namespace sybevan.Forms
                 backupCoreUrl = dtUpd.Rows[0]["url"].ToString();
                 oldCorefile = dtUpd.Rows[0]["remark"].ToString();
 
-                cekUpd = String.Compare(vCoreVer, _system.version, true);
+                cekUpd = Version.TryParse(vCoreVer, out Version vNew) && Version.TryParse(_system.version, out Version vOld) ? vNew.CompareTo(vOld) : 0;
                 if (cekUpd > 0)
                 {
                     isCore = true;
@@ -489,7 +498,7 @@ namespace sybevan.Forms
                         + "'" + SqlText(dr[4]) + "'," + dr[5] + ",'" + SqlText(dr[6]) + "','" + SqlText(dr[7]) + "'," + dr[8] + ","
                         + (String.IsNullOrEmpty(dr[9].ToString()) ? "NULL" : "'" + SqlText(dr[9]) + "'") + "), ";
                 }
-                vkueri = vkueri.Substring(0, vkueri.Length - 2) +
+                vkueri = dtMsNofa.Rows.Count == 0 ? String.Empty : vkueri.Substring(0, vkueri.Length - 2) +
                     " ON DUPLICATE KEY UPDATE `last_number` = values(last_number)";
                 php.Add("kueri", vkueri);
                 php.Add("cor_id", dtInstance.Rows[0]["cor_id"].ToString());

@@ -125,7 +125,8 @@ namespace sybevan.Forms
                       {
                           _system.MyCon.Open();
                           MySqlCommand cmd = new MySqlCommand(
-                               "Select bin_data from sybevan_sys.sy_version where sub_mod=@sub_mod", _system.MyCon);
+                               "Select bin_data from sybevan_sys.sy_version where mod_id=@mod_id and sub_mod=@sub_mod", _system.MyCon);
+                          cmd.Parameters.AddWithValue("@mod_id", r["mod_id"]);
                           cmd.Parameters.AddWithValue("@sub_mod", r["sub_mod"]);
                           dr = cmd.ExecuteReader(CommandBehavior.SequentialAccess);
                           if (!dr.HasRows)
@@ -135,6 +136,7 @@ namespace sybevan.Forms
                               int columnIndex = 0;  
                               byte[] blob = new Byte[(dr.GetBytes(columnIndex, 0, null, 0, int.MaxValue))];
                               dr.GetBytes(0, 0, blob, 0, blob.Length); 
+                              if (fs != null) fs.Close();
                               fs = new FileStream(r["save"].ToString(), FileMode.Create, FileAccess.Write);
                               fs.Write(blob, 0, blob.Length); 
                           }
@@ -157,12 +159,13 @@ namespace sybevan.Forms
                     break;
                 case "save":
                      MySqlCommand ccmd = new MySqlCommand(
-                               "Update sybevan_sys.sy_version set bin_data=@bin_data , update_date=now() where sub_mod=@sub_mod", _system.MyCon);
+                               "Update sybevan_sys.sy_version set bin_data=@bin_data , update_date=now() where mod_id=@mod_id and sub_mod=@sub_mod", _system.MyCon);
                     byte[] data = _system.convert.file2byte(r["save"].ToString());
                     MySqlParameter blb = new MySqlParameter("@bin_data",
                      MySqlDbType.Blob,data.Length, ParameterDirection.Input, false, 0, 0,
                      null, DataRowVersion.Current, data);
                     ccmd.Parameters.Add(blb);
+                    ccmd.Parameters.AddWithValue("@mod_id", r["mod_id"]);
                     ccmd.Parameters.AddWithValue("@sub_mod", r["sub_mod"]);
                     try
                     {
