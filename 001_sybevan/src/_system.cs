@@ -746,7 +746,7 @@ namespace sybevan
 			{
 				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
-				string cErrMsg = (string)myCmd2.ExecuteScalar();
+				string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 
 				if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
@@ -783,7 +783,7 @@ namespace sybevan
 			{
 				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
-				string cErrMsg = (string)myCmd2.ExecuteScalar();
+				string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 
 				if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
@@ -825,7 +825,7 @@ namespace sybevan
 					{
 						if (connection.State == ConnectionState.Closed) connection.Open();
 						MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", connection);
-						string cErrMsg = (string)myCmd2.ExecuteScalar();
+						string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 
 						if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
@@ -877,7 +877,7 @@ namespace sybevan
 			{
 				if (myCmd.Connection.State == ConnectionState.Closed) myCmd.Connection.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", myCmd.Connection);
-				string cErrMsg = (string)myCmd2.ExecuteScalar();
+				string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 
 				if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
@@ -921,7 +921,7 @@ namespace sybevan
 			{
 				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
-				string cErrMsg = (string)myCmd2.ExecuteScalar();
+				string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 
 				if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
@@ -956,7 +956,7 @@ namespace sybevan
 			{
 				if (MyCon.State == ConnectionState.Closed) MyCon.Open();
 				MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
-				string cErrMsg = (string)myCmd2.ExecuteScalar();
+				string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 
 				if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
@@ -983,7 +983,7 @@ namespace sybevan
 			if (!isOpen) MyCon.Open();
 
 			MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
-			string cErrMsg = (string)myCmd2.ExecuteScalar();
+			string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 			if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
 			MessageBox.Show(cErrMsg, "Informasi", MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -997,7 +997,7 @@ namespace sybevan
 			if (!isOpen) MyCon.Open();
 
 			MySqlCommand myCmd2 = new MySqlCommand("CALL GetErrMsg()", MyCon);
-			string cErrMsg = (string)myCmd2.ExecuteScalar();
+			string cErrMsg = Convert.ToString(myCmd2.ExecuteScalar());
 			if (string.IsNullOrEmpty(cErrMsg)) cErrMsg = myEx.Message;
 
 			if (!isOpen) MyCon.Close();

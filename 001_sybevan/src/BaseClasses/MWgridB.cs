@@ -143,8 +143,8 @@ namespace sybevan.BaseClasses
             string myErr;
             try
             {
-                // The cast requires the procedure to return text; any other type throws.
-                myErr = (string)cmd.ExecuteScalar();
+                // A database null comes back as an empty text.
+                myErr = Convert.ToString(cmd.ExecuteScalar());
             }
             finally
             {

@@ -346,7 +346,7 @@ namespace sybevan.Classes
                 // null or empty, the MySqlException message is shown instead.
                 if (_system.MyCon.State == ConnectionState.Closed)
                     _system.MyCon.Open();
-                string cKey = (string)(new MySqlCommand("CALL GetErrMsg()", _system.MyCon)).ExecuteScalar();
+                string cKey = Convert.ToString((new MySqlCommand("CALL GetErrMsg()", _system.MyCon)).ExecuteScalar());
                 if (string.IsNullOrEmpty(cKey))
                 {
                     cKey = MyEx.Message;
