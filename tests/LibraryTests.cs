@@ -67,12 +67,21 @@ namespace Tests
             Session();
         }
 
-        // Mono's file dialog: types the full file name and clicks Save.
+        // Mono's file dialog: types the full file name and clicks Save. The dialog's thumbnail thread (images in its folder) holds
+        // its lock while it waits for this thread, and closing takes that lock: while it is held, not yet (false, asked again).
         static bool SaveAs(Form f, string file)
         {
             object owner = f.GetType().GetField("owner", Hidden).GetValue(f);
-            ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(owner)).Text = file;
-            ((Button)typeof(FileDialog).GetField("openSaveButton", Hidden).GetValue(owner)).PerformClick();
+            object view = typeof(FileDialog).GetField("mwfFileView", Hidden).GetValue(owner);
+            object thumbnails = view.GetType().GetField("thumbCreator", Hidden).GetValue(view);
+            object busy = thumbnails?.GetType().GetField("lockobject", Hidden).GetValue(thumbnails) ?? new object();
+            if (!Monitor.TryEnter(busy)) return false;
+            try
+            {
+                ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", Hidden).GetValue(owner)).Text = file;
+                ((Button)typeof(FileDialog).GetField("openSaveButton", Hidden).GetValue(owner)).PerformClick();
+            }
+            finally { Monitor.Exit(busy); }
             return true;
         }
 
