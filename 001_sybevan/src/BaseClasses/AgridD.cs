@@ -59,10 +59,9 @@ namespace sybevan.BaseClasses {
         /// </summary>
         private static Type GetTableAdapterType(DataTable table) {
             string tableNamespace = table.GetType().Namespace;
-            string tableAdapterNamespace = tableNamespace + "." + table.DataSet.DataSetName + "TableAdapters." + table.TableName + "TableAdapter";
-            Type adaptrrType = Type.GetType(tableAdapterNamespace);
+            string tableAdapterTypeName = tableNamespace + "." + table.DataSet.DataSetName + "TableAdapters." + table.TableName + "TableAdapter";
 
-            return adaptrrType;
+            return Type.GetType(tableAdapterTypeName);
         }
 
         public GridView _GridViewD {
@@ -144,7 +143,7 @@ namespace sybevan.BaseClasses {
                     MyUpdateEvent(this, EventArgs.Empty);
                     dataRowState = DataRowState.Unchanged;
                 } catch (MySqlException myEx) {
-                    String _MyEx = GetMyError(myEx);
+                    String myErr = GetMyError(myEx);
 
                     if (glDebug) {
                         MessageBox.Show("TableUpdate Exception: " + myEx.Message.ToString() + Environment.NewLine + "datarowstate: " + dataRowState.ToString());
@@ -157,9 +156,9 @@ namespace sybevan.BaseClasses {
                     if (dataRowState == DataRowState.Deleted) {
                         MyRejectMethod();
 
-                        MessageBox.Show(_MyEx);
+                        MessageBox.Show(myErr);
                     } else {
-                        dr.RowError = _MyEx;
+                        dr.RowError = myErr;
 
                         if (gridViewP != null && gridViewD != null) {
                             // Adds "GridViewD;" to the parent view's Tag. The Tag builds a list,

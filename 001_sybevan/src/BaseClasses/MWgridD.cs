@@ -318,59 +318,59 @@ namespace sybevan.BaseClasses
 
             // The scan keeps the last row with errors, so only the highest-numbered failing row is
             // handled.
-            int currrow = -1;
+            int errorRowHandle = -1;
             for (int i = 0; i < gridViewD.RowCount; i++)
             {
                 if (gridViewD.GetDataRow(i) != null)
                 {
                     if (gridViewD.GetDataRow(i).HasErrors)
                     {
-                        currrow = i;
+                        errorRowHandle = i;
                     }
                 }
             }
 
-            if (currrow >= 0)
+            if (errorRowHandle >= 0)
             {
                 // After a delete, the erroring row gets its error cleared and takes the focus
                 // without any prompt.
                 if (dataRowState == DataRowState.Deleted)
                 {
-                    gridViewD.GetDataRow(currrow).RowError = string.Empty;
-                    gridViewD.FocusedRowHandle = currrow;
+                    gridViewD.GetDataRow(errorRowHandle).RowError = string.Empty;
+                    gridViewD.FocusedRowHandle = errorRowHandle;
                     dataRowState = DataRowState.Unchanged;
                 }
                 else
                 {
-                    if (currrow != gridViewD.FocusedRowHandle)
+                    if (errorRowHandle != gridViewD.FocusedRowHandle)
                     {
                         if (glDebug)
                         {
-                            MessageBox.Show("RowHandle: " + currrow.ToString() + Environment.NewLine +
-                                "HasErrors: " + gridViewD.GetDataRow(currrow).HasErrors.ToString() + Environment.NewLine +
-                                "RowError : " + gridViewD.GetDataRow(currrow).RowError.ToString() + Environment.NewLine +
-                                "RowState : " + gridViewD.GetDataRow(currrow).RowState.ToString());
+                            MessageBox.Show("RowHandle: " + errorRowHandle.ToString() + Environment.NewLine +
+                                "HasErrors: " + gridViewD.GetDataRow(errorRowHandle).HasErrors.ToString() + Environment.NewLine +
+                                "RowError : " + gridViewD.GetDataRow(errorRowHandle).RowError.ToString() + Environment.NewLine +
+                                "RowState : " + gridViewD.GetDataRow(errorRowHandle).RowState.ToString());
                         }
 
-                        DialogResult result = MessageBox.Show(gridViewD.GetDataRow(currrow).RowError + Environment.NewLine +
+                        DialogResult result = MessageBox.Show(gridViewD.GetDataRow(errorRowHandle).RowError + Environment.NewLine +
                             "Koreksi Kembali?", "Invalid Value", MessageBoxButtons.YesNo);
                         if (result == DialogResult.Yes)
                         {
-                            gridViewD.FocusedRowHandle = currrow;
+                            gridViewD.FocusedRowHandle = errorRowHandle;
                         }
                         else
                         {
                             // Row errors are cleared only on modified rows before the rollback.
                             // The master Tag is cleared too, so the master row can be left again.
-                            if (gridViewD.GetDataRow(currrow).RowState == DataRowState.Modified)
+                            if (gridViewD.GetDataRow(errorRowHandle).RowState == DataRowState.Modified)
                             {
-                                gridViewD.GetDataRow(currrow).RowError = string.Empty;
+                                gridViewD.GetDataRow(errorRowHandle).RowError = string.Empty;
                             }
                             if (gridViewP != null && gridViewD != null)
                             {
                                 gridViewP.Tag = string.Empty;
                             }
-                            gridViewD.GetDataRow(currrow).RejectChanges();
+                            gridViewD.GetDataRow(errorRowHandle).RejectChanges();
                         }
                     }
                 }

@@ -252,9 +252,9 @@ namespace sybevan.BaseClasses
         protected void gridViewD_RowUpdated(object sender, DevExpress.XtraGrid.Views.Base.RowObjectEventArgs e)
         {
             // Assumes the view is bound to a DataView; any other source makes e.Row cast to null.
-            DataRow dr1 = (e.Row as DataRowView).Row;
+            DataRow dr = (e.Row as DataRowView).Row;
             dataRowState = DataRowState.Unchanged;
-            MyUpdateMethod(dr1);
+            MyUpdateMethod(dr);
         }
 
         #endregion

@@ -374,12 +374,12 @@ namespace sybevan.BaseForms
                 ((DataRowView)this.bindingSourceParent.Current).Row.RowError = string.Empty;
                 // The row state is read before CancelEdit and MyRejectChanges, because rejecting
                 // an Added row removes it and its state can no longer be read.
-                DataRowState dr = ((DataRowView)this.bindingSourceParent.Current).Row.RowState;
+                DataRowState rowState = ((DataRowView)this.bindingSourceParent.Current).Row.RowState;
                 this.bindingSourceParent.CancelEdit();
                 MyRejectChanges();
                 // With autoInsert, undoing an unsaved new record starts a fresh one instead of
                 // leaving the list.
-                if (autoInsert && dr == DataRowState.Added)
+                if (autoInsert && rowState == DataRowState.Added)
                 {
                     actInsert();
                 }
@@ -433,11 +433,11 @@ namespace sybevan.BaseForms
 
             // Key values are read from the current row in the order the field names are listed.
             // For fields "a||b" holding 12 and 7, pid becomes "12||7".
-            var arrayLoopResults = arrayFieldId.Select(id =>
+            var keyValues = arrayFieldId.Select(id =>
             {
                 return dr[id];
             });
-            var pid = string.Join("||", arrayLoopResults);
+            var pid = string.Join("||", keyValues);
 
             bool lNota = true;
             // An optional fifth part of "0" turns off the reason prompt. Any other value, or no
@@ -527,11 +527,11 @@ namespace sybevan.BaseForms
             string ptbl_id = moduleIdTableIdFieldId[2];
             string[] arrayFieldId = moduleIdTableIdFieldId[3].ToString().Split(new string[] { "||" }, StringSplitOptions.None);
 
-            var arrayLoopResults = arrayFieldId.Select(id =>
+            var keyValues = arrayFieldId.Select(id =>
             {
                 return dr[id];
             });
-            var pid = string.Join("||", arrayLoopResults);
+            var pid = string.Join("||", keyValues);
 
             if (MessageBox.Show("Revisi Nota No." + pid + "?", "Konfirmasi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
@@ -608,8 +608,8 @@ namespace sybevan.BaseForms
             string ptbl_id = moduleIdTableIdFieldId[2];
             // Cancel treats the whole fourth part as a single column name. A "||" list here would
             // be looked up as one column and fail.
-            string arrayFieldId =  moduleIdTableIdFieldId[3].ToString();
-            string pid = dr[arrayFieldId].ToString();
+            string fieldId =  moduleIdTableIdFieldId[3].ToString();
+            string pid = dr[fieldId].ToString();
             
             if (MessageBox.Show("Batal Nota No." + pid + "?", "Konfirmasi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
@@ -679,8 +679,8 @@ namespace sybevan.BaseForms
             string menu_id = moduleIdTableIdFieldId[1];
             string ptbl_id = moduleIdTableIdFieldId[2];
             // Authorization reads the fourth part as one column, the same way cancel does.
-            string arrayFieldId = moduleIdTableIdFieldId[3].ToString();
-            string pid = dr[arrayFieldId].ToString();
+            string fieldId = moduleIdTableIdFieldId[3].ToString();
+            string pid = dr[fieldId].ToString();
 
             if (MessageBox.Show("Otorisasi Nota No." + pid + "?", "Konfirmasi", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
