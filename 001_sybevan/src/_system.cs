@@ -331,10 +331,10 @@ namespace sybevan
 		public static Bitmap MakeGrayscale3(Bitmap original)
 		{
 			//membuat bitmap hasil warna grayscale
-			Bitmap relfektion = new Bitmap(original.Width, original.Height);
+			Bitmap grayscaleBitmap = new Bitmap(original.Width, original.Height);
 
 			//mendekralasi graphics object dari bitmap relfeksi
-			Graphics graphics = Graphics.FromImage(relfektion);
+			Graphics graphics = Graphics.FromImage(grayscaleBitmap);
 
 			//membuat color matrix object
 			ColorMatrix colorMatrix = new ColorMatrix(new float[][] {
@@ -358,7 +358,7 @@ namespace sybevan
 			//mendispose object graphics
 			graphics.Dispose();
 
-			return relfektion;
+			return grayscaleBitmap;
 		}
 		#endregion
 
@@ -528,9 +528,7 @@ namespace sybevan
 
 		public static String GetUserTitle()
 		{
-			string pmod_id = ModulId;
-			string puse_id = UserId;
-			return GetUserTitle(pmod_id, puse_id);
+			return GetUserTitle(ModulId, UserId);
 		}
 
 		public static String GetUserTitle(string pmod_id, string puse_id)
@@ -545,10 +543,10 @@ namespace sybevan
 			MyCmd.Parameters.AddWithValue("puse_id", puse_id);
 
 			MyCn.Open();
-			string UserTitle = (string)MyCmd.ExecuteScalar();
+			string cTitle = (string)MyCmd.ExecuteScalar();
 			MyCn.Close();
 
-			return UserTitle;
+			return cTitle;
 		}
 
 		public static void GetIsoNumber()
@@ -1519,7 +1517,7 @@ namespace sybevan
 		/// </summary>
 		public static int runMysqlImport(string ImportFile)
 		{
-			int IsAllRight = 0;
+			int iExitCode = 0;
 
 			try
 			{
@@ -1555,7 +1553,7 @@ namespace sybevan
 				proc.StandardInput.Close();
 
 				proc.WaitForExit();
-				IsAllRight = proc.ExitCode;
+				iExitCode = proc.ExitCode;
         		proc.Close();
 			}
 			catch (Exception ex)
@@ -1563,7 +1561,7 @@ namespace sybevan
 				MessageBox.Show(ex.ToString(), "ex : runMysqlImport");
 			}
 
-			return IsAllRight;
+			return iExitCode;
 		}
 
 		#endregion
@@ -1730,9 +1728,7 @@ namespace sybevan
 			}
 			public static byte[] file2byte(string filename)
 			{
-				byte[] buffer = File.ReadAllBytes(filename);
-				string temp = Convert.ToBase64String(buffer);
-				return Convert.FromBase64String(temp);
+				return File.ReadAllBytes(filename);
 			}
 			public static string terbilang(double n)
 			{

@@ -101,17 +101,17 @@ namespace sybevan.Classes
 
             // Routine, view and trigger lists are filled before the connection is opened. The
             // later loops use these lists after the active database has changed.
-            var drI = new InfoSchemaRoutineTableAdapter();
-            var dtInfoS = new sybevanDataSet.InfoSchemaRoutineDataTable();
-            drI.Fill(dtInfoS);
+            var taRoutine = new InfoSchemaRoutineTableAdapter();
+            var dtRoutine = new sybevanDataSet.InfoSchemaRoutineDataTable();
+            taRoutine.Fill(dtRoutine);
 
-            var drI2 = new InfoSchemaViewTableAdapter();
-            var dtInfoS2 = new sybevanDataSet.InfoSchemaViewDataTable();
-            drI2.Fill(dtInfoS2);
+            var taView = new InfoSchemaViewTableAdapter();
+            var dtView = new sybevanDataSet.InfoSchemaViewDataTable();
+            taView.Fill(dtView);
 
-            var drI3 = new InfoSchemaTriggerTableAdapter();
-            var dtInfoS3 = new sybevanDataSet.InfoSchemaTriggerDataTable();
-            drI3.Fill(dtInfoS3);
+            var taTrigger = new InfoSchemaTriggerTableAdapter();
+            var dtTrigger = new sybevanDataSet.InfoSchemaTriggerDataTable();
+            taTrigger.Fill(dtTrigger);
 
             try
             {
@@ -247,7 +247,7 @@ namespace sybevan.Classes
 
 
                     //get stored procedures
-                    foreach (DataRow r in dtInfoS)
+                    foreach (DataRow r in dtRoutine)
                     {
                         // Routines are read from the base database while the connection is
                         // switched to the new one, so each CREATE statement from column 2 is run
@@ -280,7 +280,7 @@ namespace sybevan.Classes
 
 
                     //get view
-                    foreach (DataRow r in dtInfoS2)
+                    foreach (DataRow r in dtView)
                     {
                         cKey = "USE " + _system.cDbNameBase + "; SHOW CREATE VIEW " + r["view_name"];
                         pComm = new MySqlCommand(cKey, _system.MyCon);
@@ -297,7 +297,7 @@ namespace sybevan.Classes
                         }
                     }
 
-                    foreach (DataRow r in dtInfoS3)
+                    foreach (DataRow r in dtTrigger)
                     {
                         // Triggers are rebuilt from the listed Trigger, Timing, Event, Table and
                         // Statement columns instead of from SHOW CREATE output.
