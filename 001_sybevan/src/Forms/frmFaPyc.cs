@@ -40,9 +40,9 @@ namespace sybevan.Forms
             }
 
             // auto set disable
-            bool set01 = _system.GetReadAccess("PYC-ADJ");
+            bool adjustAllowed = _system.GetReadAccess("PYC-ADJ");
             // Without read access to PYC-ADJ, the adjustment tab is disabled.
-            if (!set01)
+            if (!adjustAllowed)
             {
                 xtraTabPageAdjust.PageEnabled = false;
             }
@@ -117,9 +117,9 @@ namespace sybevan.Forms
                     string cus_id = this.glueCustomer.EditValue.ToString();
                     string pyc_id = this.pyc_idTextEdit.EditValue.ToString();
                     // This cast expects amt to already hold a decimal value.
-                    decimal amt1 = (decimal)this.amtCalcEdit.EditValue;
+                    decimal amt = (decimal)this.amtCalcEdit.EditValue;
 
-                    Form frmChild = new frmFaPycArn(cus_id, pyc_id, amt1);
+                    Form frmChild = new frmFaPycArn(cus_id, pyc_id, amt);
                     DialogResult result = frmChild.ShowDialog();
                     
                     if (result == DialogResult.OK)

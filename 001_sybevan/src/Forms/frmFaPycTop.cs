@@ -137,11 +137,11 @@ namespace sybevan.Forms
                     // opens.
                     if (actSave() == true)
                     {
-                        string v1 = glueCustomer.EditValue.ToString();
-                        string v2 = pyc_idTextEdit.EditValue.ToString();
-                        decimal v3 = (decimal)amtCalcEdit.EditValue;
+                        string cus_id = glueCustomer.EditValue.ToString();
+                        string pyc_id = pyc_idTextEdit.EditValue.ToString();
+                        decimal amt = (decimal)amtCalcEdit.EditValue;
 
-                        frmFaPycArnTop frm1 = new frmFaPycArnTop(v1, v2, v3);
+                        frmFaPycArnTop frm1 = new frmFaPycArnTop(cus_id, pyc_id, amt);
                         DialogResult hasil1 = frm1.ShowDialog();
                         if (hasil1 == DialogResult.OK)
                         {                            
