@@ -41,7 +41,7 @@ namespace Tests
         // A payment of module FA for customer C001; a validated one can no longer be changed or deleted.
         static string NewPayment(bool validated)
         {
-            string id = Unique("G8-");
+            string id = Unique("GRD-");
             Scalar("INSERT INTO fa_pyc (pyc_id, mod_id, cus_id, valid_date) VALUES (@p0, 'FA', 'C001', IF(@p1, NOW(), NULL))", id, validated);
             return id;
         }
@@ -79,8 +79,8 @@ namespace Tests
         public void CustomGridControl_KeepsTheRowsWhoseSecondColumnHoldsTheTypedText()
         {
             string stamp = Unique("");
-            Scalar("INSERT INTO ms_customer (cus_id, cus_name) VALUES (@p0, @p1), (@p2, @p3)", "G8A" + stamp.Substring(0, 6), "Toko Melati " + stamp,
-                "G8B" + stamp.Substring(0, 6), "Bengkel Mawar " + stamp);
+            Scalar("INSERT INTO ms_customer (cus_id, cus_name) VALUES (@p0, @p1), (@p2, @p3)", "GRA" + stamp.Substring(0, 6), "Toko Melati " + stamp,
+                "GRB" + stamp.Substring(0, 6), "Bengkel Mawar " + stamp);
             var ds = new sybevanDataSet();
             new ListMsCusFaTableAdapter().Fill(ds.ListMsCusFa);
             var grid = new CustomGridControl { Dock = DockStyle.Fill, DataSource = ds.ListMsCusFa };
@@ -96,7 +96,7 @@ namespace Tests
                 lookup.Controls.OfType<Button>().Single().PerformClick();
                 Form popup = Application.OpenForms.OfType<DevExpress.XtraEditors.Popup.PopupGridLookUpEditForm>().Single();
                 popup.Controls.OfType<TextBox>().Single().Text = "melati " + stamp;
-                Assert.Equal(new object[] { "G8A" + stamp.Substring(0, 6) }, Enumerable.Range(0, view.RowCount).Select(h => view.GetDataRow(h)["cus_id"]));
+                Assert.Equal(new object[] { "GRA" + stamp.Substring(0, 6) }, Enumerable.Range(0, view.RowCount).Select(h => view.GetDataRow(h)["cus_id"]));
                 Assert.Equal("melati " + stamp, view.GetExtraFilterText);
                 popup.Close();
             }
@@ -232,7 +232,7 @@ namespace Tests
             grid.MainView = view;
             grid._GridViewD = view;
             Col(view, "acc_id");
-            ds.FaPycA.Rows.Add("G8-", "110.1", null, 0m);
+            ds.FaPycA.Rows.Add("GRD-", "110.1", null, 0m);
             ds.FaPycA.AcceptChanges();
             using (Form f = Host(grid))
             {
@@ -297,7 +297,7 @@ namespace Tests
         [Fact]
         public void MasterDetailForm_InsertsADatedRecordAndSavesIt()
         {
-            string id = Unique("G8-");
+            string id = Unique("GRD-");
             using (var frm = new PaymentForm())
             {
                 frm.Show();
@@ -352,7 +352,7 @@ namespace Tests
         [Fact]
         public void MasterDetailForms_WithoutADetailGrid_SaveAndSavePrintFinish()
         {
-            string id = Unique("G8-"), id2 = Unique("G8-");
+            string id = Unique("GRD-"), id2 = Unique("GRD-");
             try
             {
                 using (var frm = new WsPaymentForm())

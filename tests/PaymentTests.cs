@@ -51,8 +51,6 @@ namespace Tests
         // A value entered into an editor as a user does: the editor has the focus and gets it.
         static void Enter(Form f, string editor, object value)
         {
-            Func<Control, IEnumerable<BaseEdit>> edits = null;
-            edits = c => c.Controls.OfType<BaseEdit>().Concat(c.Controls.Cast<Control>().SelectMany(edits));
             var e = Field<BaseEdit>(f, editor);
             e.Focus();
             e.EditValue = value;
@@ -61,7 +59,7 @@ namespace Tests
         // A fresh payment of customer C003 in cash, saved through the screen; returns its number.
         static string NewPayment(Form f)
         {
-            string id = Unique("P6-");
+            string id = Unique("PAY-");
             Bar(f, "Baru");
             Enter(f, "pyc_idTextEdit", id);
             Enter(f, "glueCustomer", "C003");
@@ -74,7 +72,7 @@ namespace Tests
         // An open invoice of the customer, of its own.
         static string Invoice(string cus_id, decimal amt)
         {
-            string id = Unique("I6-");
+            string id = Unique("ARN-");
             Scalar("INSERT INTO fa_arn (arn_id, cus_id, `date`, date_due, amt, amt_due) VALUES (@p0, @p1, CURDATE(), CURDATE() + INTERVAL 30 DAY, @p2, @p2)", id, cus_id, amt);
             return id;
         }
@@ -83,7 +81,7 @@ namespace Tests
         // of the customer, with the header's sums.
         static string Stored(bool top, string cus_id, decimal amt, string method = "TUNAI")
         {
-            string id = Unique(top ? "T6-" : "P6-"), tbl = top ? "fa_pyc_top" : "fa_pyc";
+            string id = Unique(top ? "TOP-" : "PAY-"), tbl = top ? "fa_pyc_top" : "fa_pyc";
             Scalar("INSERT INTO " + tbl + " (pyc_id, mod_id, `date`, method, ban_id, giro_no, cus_id, update_by) VALUES (@p0, 'FA', NOW(), @p1, @p2, @p3, @p4, 'ADMIN')",
                 id, method, top ? null : "KAS01", top ? "GR-" + id : null, cus_id);
             Scalar("INSERT INTO " + tbl + "_c (pyc_id, arn_id, amt) VALUES (@p0, @p1, @p2)", id, Invoice(cus_id, 2 * amt), amt);
@@ -506,7 +504,7 @@ namespace Tests
         [Fact]
         public void RecordDeletedMeanwhileByAnotherUser_ItsDeleteAndItsSaveAreReportedAsFailed_AndTheRowComesBack()
         {
-            string title = Unique("T6-");
+            string title = Unique("TTL-");
             Scalar("INSERT INTO sy_title (mod_id, title, remark) VALUES ('FA', @p0, 'uji')", title);
             LogIn("ADMIN");
             using (var frm = new frmSyTitle("FA"))

@@ -30,7 +30,7 @@ namespace Tests
 
         static string NewTitle()
         {
-            string title = Unique("T7-");
+            string title = Unique("TTL-");
             Scalar("INSERT INTO sy_title (mod_id, title, remark) VALUES ('FA', @p0, 'uji')", title);
             return title;
         }
@@ -114,7 +114,7 @@ namespace Tests
         [Fact]
         public void TitleAddedThroughFrmSyTitle_IsSavedForTheModule()
         {
-            string title = Unique("T7-");
+            string title = Unique("TTL-");
             using (var frm = new frmSyTitle("FA"))
             {
                 frm.Show();
@@ -179,7 +179,7 @@ namespace Tests
         [Fact]
         public void MenuRightTickedAndSavedForATitle_GivesItsUserReadAccess()
         {
-            string title = NewTitle(), user = Unique("U7-");
+            string title = NewTitle(), user = Unique("USR-");
             Scalar("INSERT INTO sy_user (use_id, use_name, pwd) VALUES (@p0, 'uji', SHA2('x', 256))", user);
             Scalar("INSERT INTO sy_user_module (use_id, mod_id, title) VALUES (@p0, 'FA', @p1)", user, title);
             _system.UserTitle = _system.GetUserTitle("FA", user);
@@ -236,7 +236,7 @@ namespace Tests
         [Fact]
         public void UserRightSavedThroughFrmSyUserMenu()
         {
-            string user = Unique("U7-");
+            string user = Unique("USR-");
             Scalar("INSERT INTO sy_user (use_id, use_name, pwd) VALUES (@p0, 'uji', SHA2('x', 256))", user);
             using (var frm = new frmSyUserMenu(user, "FA"))
             {

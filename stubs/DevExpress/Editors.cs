@@ -436,11 +436,11 @@ namespace DevExpress.XtraEditors
     {
         internal NavigatorButtons()
         {
-            All = new[] { First = B(NavigatorButtonType.First), PrevPage = B(NavigatorButtonType.PrevPage), Prev = B(NavigatorButtonType.Prev), Next = B(NavigatorButtonType.Next),
-                NextPage = B(NavigatorButtonType.NextPage), Last = B(NavigatorButtonType.Last), Append = B(NavigatorButtonType.Append), Remove = B(NavigatorButtonType.Remove),
-                Edit = B(NavigatorButtonType.Edit), EndEdit = B(NavigatorButtonType.EndEdit), CancelEdit = B(NavigatorButtonType.CancelEdit) };
+            All = new[] { First = NewButton(NavigatorButtonType.First), PrevPage = NewButton(NavigatorButtonType.PrevPage), Prev = NewButton(NavigatorButtonType.Prev), Next = NewButton(NavigatorButtonType.Next),
+                NextPage = NewButton(NavigatorButtonType.NextPage), Last = NewButton(NavigatorButtonType.Last), Append = NewButton(NavigatorButtonType.Append), Remove = NewButton(NavigatorButtonType.Remove),
+                Edit = NewButton(NavigatorButtonType.Edit), EndEdit = NewButton(NavigatorButtonType.EndEdit), CancelEdit = NewButton(NavigatorButtonType.CancelEdit) };
         }
-        static NavigatorButton B(NavigatorButtonType t) { return new NavigatorButton(t); }
+        static NavigatorButton NewButton(NavigatorButtonType t) { return new NavigatorButton(t); }
         internal readonly NavigatorButton[] All;
         public NavigatorButton First { get; }
         public NavigatorButton PrevPage { get; }

@@ -37,7 +37,7 @@ namespace DevExpress.XtraGrid
         public object Value1 { get; set; }
         internal bool IsMet(object v)
         {
-            var rule = new FormatConditionRuleValue { Value1 = Value1, Condition = (FormatCondition)(int)Condition };
+            var rule = new FormatConditionRuleValue { Value1 = Value1, Condition = (FormatCondition)Condition };
             return rule.IsMet(v);
         }
     }
