@@ -5,7 +5,7 @@ namespace meldano.DataSets
 {
     public class mainDataSet : DataSet
     {
-        /// <summary>id and db name one package on one database; remark shows its progress (read by position 2).</summary>
+        /// <summary>id and db name one package on one database; remark shows its progress.</summary>
         public class ExecuteSQLDataTable : DataTable
         {
             public ExecuteSQLDataTable() : base("ExecuteSQL")

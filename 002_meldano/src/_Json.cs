@@ -53,10 +53,10 @@ namespace meldano
                     {
                         // An invalid Base64 string throws here, before anything is sent, and stops
                         // all the rows that follow.
-                        byte[] pic = Convert.FromBase64String(data.dataBin);
+                        byte[] binData = Convert.FromBase64String(data.dataBin);
                         // Sent as a LongBlob sized to the decoded bytes, so binary content is not
                         // handled as text.
-                        MySqlParameter file = new MySqlParameter("@bin_data", MySqlDbType.LongBlob, pic.Length, ParameterDirection.Input, false, 0, 0, null, DataRowVersion.Current, pic);
+                        MySqlParameter file = new MySqlParameter("@bin_data", MySqlDbType.LongBlob, binData.Length, ParameterDirection.Input, false, 0, 0, null, DataRowVersion.Current, binData);
                         cmd.Parameters.Add(file);
                         cmd.Parameters.AddWithValue("@id", data.Id);
                         try

@@ -96,29 +96,29 @@ namespace meldano
                 MySqlDataReader dt = cmdq.ExecuteReader();
                 while (dt.Read())
                 {
-                    int xx = 0;
+                    int nInserted = 0;
                     string[] dbvalue = dt["db_dest"].ToString().Split(';');
-                    foreach (string stemp in dbvalue)
+                    foreach (string sDest in dbvalue)
                     {
                         String DBN = String.Empty;
-                        if (stemp == sLast)
+                        if (sDest == sLast)
                         {
                             DBN = _system.cDbName;
                         }
                         else
                         {
-                            if (stemp == "sybevan_sys")
+                            if (sDest == "sybevan_sys")
                             {
                                 DBN = "sybevan_sys";
                             }
                             else
                             {
-                                DBN = _system.cDbName + stemp;
+                                DBN = _system.cDbName + sDest;
                             }
                         }
 
-                        int itype = String.Compare(sLast, stemp, true);
-                        if (!(itype <= 0 && stemp != "sybevan_sys") || stemp == sLast)
+                        int itype = String.Compare(sLast, sDest, true);
+                        if (!(itype <= 0 && sDest != "sybevan_sys") || sDest == sLast)
                         {
                             sSql = "Insert ignore sy_update_c (id,db) values (@id,@db)";
                         }
@@ -133,7 +133,7 @@ namespace meldano
                             conU.Open();
                             mc.ExecuteNonQuery();
                             conU.Close();
-                            xx++;
+                            nInserted++;
                         }
 
                         labelControl1.Text = "Preparing Tables : " + DBN;
@@ -176,7 +176,7 @@ where isnull(status)and isnull(tbl.SCHEMA_NAME);";
                 DataRow drN = dtI.NewRow();
                 drN["id"] = drI["id"];
                 drN["db"]=drI["db"];
-                drN[2] = string.Empty;
+                drN["remark"] = string.Empty;
                 dtI.Rows.Add(drN);
                 labelControl1.Text = "Create Update for : " + drN["id"].ToString() + " - " + drN["db"].ToString();
                 Application.DoEvents();
@@ -262,9 +262,9 @@ where isnull(status)and isnull(tbl.SCHEMA_NAME);";
                         cmdSelect.Parameters.AddWithValue("@db", dr["db"].ToString());
                         cmdSelect.Connection = new MySqlConnection(_system.MySysCon.ConnectionString);
                         cmdSelect.Connection.Open();
-                        using (MySqlDataReader reasd = cmdSelect.ExecuteReader())
+                        using (MySqlDataReader rdStatus = cmdSelect.ExecuteReader())
                         {
-                            while (reasd.Read())
+                            while (rdStatus.Read())
                             {
                                 using (MySqlCommand cmdStart = new MySqlCommand())
                                 {
@@ -284,11 +284,11 @@ where isnull(status)and isnull(tbl.SCHEMA_NAME);";
 
                                 dr["remark"] = "CHECKING STATUS";
                                 Application.DoEvents();
-                                switch (reasd["status"].ToString())
+                                switch (rdStatus["status"].ToString())
                                 {
                                     case "PROGRESS":
                                     case "UPDATED" :
-                                        dr["remark"] = reasd["status"] + " BY " + reasd["use_name"] + "[" + reasd["use_ip"] + "]";
+                                        dr["remark"] = rdStatus["status"] + " BY " + rdStatus["use_name"] + "[" + rdStatus["use_ip"] + "]";
                                         Application.DoEvents();
                                         continue;
                                     default:
