@@ -25,7 +25,7 @@ if [ -n "$fresh" ]; then
     CREATE USER IF NOT EXISTS 'sybevan'@'localhost' IDENTIFIED BY 'sybevan';
     GRANT ALL ON *.* TO 'sybevan'@'%' WITH GRANT OPTION;
     GRANT ALL ON *.* TO 'sybevan'@'localhost' WITH GRANT OPTION; FLUSH PRIVILEGES;"
-  for f in "$ROOT"/001_sybevan/sql/*.sql "$ROOT"/stubs/db/*.sql; do
+  for f in "$ROOT"/sybevan/sql/*.sql "$ROOT"/stubs/db/*.sql; do
     [ -f "$f" ] && { echo "db: loading ${f#$ROOT/}"; sql < "$f"; }
   done
 fi
