@@ -169,8 +169,10 @@ namespace Tests
             }
         }
 
-        [Fact]
-        public void AdjustmentRowIsSavedWhenCommitted_AndTheHeaderSumsIt()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void AdjustmentRowIsSavedWhenCommitted_AndTheHeaderSumsIt(bool typed)
         {
             LogIn("ADMIN");
             using (var frm = new frmFaPyc())
@@ -180,12 +182,30 @@ namespace Tests
                 var grid = Field<Control>(frm, "gridControlAdjust");
                 var view = Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewAdjust");
                 Field<DevExpress.XtraTab.XtraTabControl>(frm, "xtraTabChild").SelectedTabPage = Field<DevExpress.XtraTab.XtraTabPage>(frm, "xtraTabPageAdjust");
-                Navigator(grid, DevExpress.XtraEditors.NavigatorButtonType.Append);
-                view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colacc_id"), "4.210");
-                view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colamt2"), 250m);
-                Assert.Empty(Ui.Answer(() => Navigator(grid, DevExpress.XtraEditors.NavigatorButtonType.EndEdit)));
+                if (typed)
+                {
+                    // The account cell of the new-item row clicked, 4.210 picked in its popup, then Tab, a remark, Tab, an amount, Return.
+                    Application.DoEvents();
+                    DataGridView g = grid.Controls.OfType<DataGridView>().Single();
+                    g.Focus();
+                    g.CurrentCell = g.Rows[g.Rows.Count - 1].Cells.Cast<DataGridViewCell>().First(c => c.OwningColumn.Tag == Field<object>(frm, "colacc_id"));
+                    g.BeginEdit(true);
+                    Application.DoEvents();
+                    DataGridView list = Application.OpenForms.OfType<DevExpress.XtraEditors.Popup.PopupLookUpEditForm>().Single().Controls.OfType<DataGridView>().Single();
+                    int row = list.Rows.Cast<DataGridViewRow>().First(r => Equals(((DataRowView)r.Tag)["acc_id"], "4.210")).Index;
+                    typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new object[] { new DataGridViewCellEventArgs(0, row) });
+                    Application.DoEvents();
+                    Assert.Empty(Ui.Answer(() => { Ui.Type(frm, "", Keys.Tab); Ui.Type(frm, "biaya", Keys.Tab); Ui.Type(frm, "250", Keys.Return); }));
+                }
+                else
+                {
+                    Navigator(grid, DevExpress.XtraEditors.NavigatorButtonType.Append);
+                    view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colacc_id"), "4.210");
+                    view.SetRowCellValue(view.FocusedRowHandle, Field<DevExpress.XtraGrid.Columns.GridColumn>(frm, "colamt2"), 250m);
+                    Assert.Empty(Ui.Answer(() => Navigator(grid, DevExpress.XtraEditors.NavigatorButtonType.EndEdit)));
+                }
 
-                Assert.Equal(250m, Scalar("SELECT amt FROM fa_pyc_a WHERE pyc_id = @p0 AND acc_id = '4.210'", id));
+                Assert.Equal(typed ? "biaya|250.00" : "250.00", Scalar("SELECT CONCAT_WS('|', remark, amt) FROM fa_pyc_a WHERE pyc_id = @p0 AND acc_id = '4.210'", id));
                 Assert.Equal("250.00|-250.00", Scalar("SELECT CONCAT_WS('|', amt_a, amt) FROM fa_pyc WHERE pyc_id = @p0", id));
                 Assert.Equal(-250m, Field<DevExpress.XtraGrid.Views.Grid.GridView>(frm, "gridViewList").GetFocusedRowCellValue("amt"));
             }
@@ -355,8 +375,10 @@ namespace Tests
             Assert.Equal(1L, Scalar("SELECT COUNT(*) FROM fa_pyc_a WHERE pyc_id = @p0", id));
         }
 
-        [Fact]
-        public void TopPaymentIsClearedOnlyAfterValidation_TheServerComputesTheNetAmount()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void TopPaymentIsClearedOnlyAfterValidation_TheServerComputesTheNetAmount(bool typed)
         {
             string id = Stored(true, "C002", 1000m, "GIRO");
             LogIn("ADMIN");
@@ -374,7 +396,15 @@ namespace Tests
                         {
                             Enter(d, "cboStatus", "CAIR");
                             Enter(d, "glueBank", "BCA01");
-                            Enter(d, "txtFee", 2.5m);
+                            if (!typed) Enter(d, "txtFee", 2.5m);
+                            else
+                            {
+                                // Bunga's text selected, then the keys 2 . 5 one at a time.
+                                var fee = Field<Control>(d, "txtFee").Controls.OfType<TextBox>().Single();
+                                fee.Focus();
+                                fee.SelectAll();
+                                Ui.Type(d, "2.5");
+                            }
                             return Dialogs.Click(d, "btnSave");
                         } } });
 

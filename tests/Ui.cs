@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using MySql.Data.MySqlClient;
@@ -44,6 +45,29 @@ namespace Tests
             try { act(); }
             finally { timer.Stop(); timer.Dispose(); }
             return texts;
+        }
+
+        // Keys as the message loop hands them on to the focused control of the form: the key-down, pre-processed first (so
+        // that Tab moves on), then the character of each printable key.
+        public static void Type(Form f, string text, params Keys[] keys)
+        {
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (object k in text.Cast<object>().Concat(keys.Cast<object>()))
+            {
+                Control c = Focused(f);
+                Keys key = k is Keys ? (Keys)k : char.IsLetterOrDigit((char)k) ? (Keys)char.ToUpperInvariant((char)k) : Keys.OemPeriod;
+                var down = Message.Create(c.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+                if (c.PreProcessControlMessage(ref down) != PreProcessControlState.MessageProcessed) wndProc.Invoke(c, new object[] { down });
+                if (k is char) wndProc.Invoke(Focused(f), new object[] { Message.Create(Focused(f).Handle, 0x102, (IntPtr)(char)k, IntPtr.Zero) });
+                Application.DoEvents();
+            }
+        }
+
+        static Control Focused(Control c)
+        {
+            if (c.Focused) return c;
+            foreach (Control child in c.Controls) { Control f = Focused(child); if (f != null) return f; }
+            return null;
         }
     }
 }

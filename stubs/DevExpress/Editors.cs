@@ -27,7 +27,7 @@ namespace DevExpress.XtraEditors
         readonly RepositoryItem properties;
         internal readonly TextBox box = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle, Dock = DockStyle.Fill };
         object editValue;
-        bool settingText;
+        bool settingText, typing;
 
         public BaseEdit()
         {
@@ -86,10 +86,18 @@ namespace DevExpress.XtraEditors
             EditValue = v;
         }
 
-        void OnTextTyped() { if (properties.GetType() == typeof(RepositoryItemTextEdit) || properties is RepositoryItemMemoEdit || properties.GetType() == typeof(RepositoryItemButtonEdit)) CommitText(); }
+        /// <summary>Typed text sets the value; the box keeps the text as typed until it is left or the value is set from code.</summary>
+        void OnTextTyped()
+        {
+            if (!(properties.GetType() == typeof(RepositoryItemTextEdit) || properties is RepositoryItemMemoEdit || properties.GetType() == typeof(RepositoryItemButtonEdit))) return;
+            typing = true;
+            try { CommitText(); }
+            finally { typing = false; }
+        }
 
         internal void UpdateText()
         {
+            if (typing) return;
             settingText = true;
             try { box.Text = properties.GetDisplayText(editValue); }
             finally { settingText = false; }

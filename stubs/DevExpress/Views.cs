@@ -752,6 +752,8 @@ namespace DevExpress.XtraGrid.Views.Base
             ed.EditValueChanged += (s, e) => { if (inplace == ed && h < rows.Count) { SetRowCellValue(h, c, ed.EditValue); c.ColumnEdit.RaiseEditValueChanged(ed); } };
             ed.box.Leave += (s, e) => dgv.BeginInvoke((Action)(() => { if (inplace == ed && !ed.ContainsFocus && !PopupOpen) CloseInplace(false); }));
             ed.KeyDown += (s, e) => { if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Escape) { CloseInplace(false); dgv.Focus(); } };
+            // Tab moves the grid's cell (its dialog key): the editor closes with its value, and the grid takes the keys that follow.
+            ed.box.PreviewKeyDown += (s, e) => { if (e.KeyCode == Keys.Tab) dgv.BeginInvoke((Action)(() => { if (inplace == ed) { CloseInplace(false); dgv.Focus(); } })); };
             ed.box.Focus();
             var pe = ed as PopupBaseEdit;
             if (pe != null) pe.ShowPopup();
